@@ -1,0 +1,160 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class FilterPlayerManagerment
+{
+	private static FilterPlayerManagerment instance;
+	public static FilterPlayerManagerment Instance {
+		get 
+		{
+			if(instance == null)
+			{
+				instance = new FilterPlayerManagerment();
+			}
+			return instance;
+		}
+	}
+	
+	private FriendInfo[] filterPlayers;
+	
+	private List<FriendInfo> lists = new List<FriendInfo>();
+	
+	
+	bool isSearch = false;
+	
+	public FilterPlayerManagerment()
+	{
+		init();
+	}
+	
+	private void init()
+	{
+		// Stored format is a fixed header segment followed by uids, each after '#', e.g.
+		// "0000#a#b".
+		if (!PlayerPrefs.HasKey ("FilterPlayerData")) 
+		{
+			PlayerPrefs.SetString("FilterPlayerData","0000");
+		}
+		getFilterData();
+	}
+	
+	public  void getFilterData()
+	{
+		// Cleared first because every stored uid is requested again below.
+		lists.Clear();
+		string fliterArr = PlayerPrefs.GetString ("FilterPlayerData");
+		string[] temArr = fliterArr.Split ('#');
+		FriendsFPort port = FPortManager.Instance.getFPort ("FriendsFPort") as FriendsFPort;
+		if(temArr.Length<2)
+		{
+			return;
+		}
+		
+		// Starts at 1 to skip the header segment.
+		for (int i = 1; i < temArr.Length; i++) {
+			port.findFriendFilter(0,temArr[i],null);
+		}
+	}
+	
+	private void addFilterData(string uid)
+	{
+		FriendsFPort port = FPortManager.Instance.getFPort ("FriendsFPort") as FriendsFPort;
+		port.findFriendFilter(0,uid, null );
+	}
+	
+	public  bool  isOtherPlayer(string uid)
+	{
+		return UserManager.Instance.self.uid != uid ;
+	}
+	
+	public bool checkIsFilter(string uid)
+	{
+		string fliterArr = PlayerPrefs.GetString ("FilterPlayerData");
+		string[] temArr = fliterArr.Split ('#');
+		foreach (var item in temArr) {
+			if(item == uid)
+				return true;
+		}
+		return false;
+	}
+	
+	public void setSearchState(bool flag)
+	{
+		isSearch = flag;
+	}
+	
+	/// <summary>
+	/// While search mode is on, the request list is returned in place of the block list.
+	/// </summary>
+	public FriendInfo[] getFilterPlayerData()
+	{
+		if (isSearch)
+		{
+			return FriendsManagerment.Instance.getRequestFriendList();
+		}
+		createFilterPlayerData ();
+		return filterPlayers;
+	}
+	
+	public  void addFilter(string uid,CallBack callback)
+	{
+		if (!checkIsFilter (uid)) {
+			// Appended only after the membership check, so each uid is stored once.
+			PlayerPrefs.SetString ("FilterPlayerData", PlayerPrefs.GetString ("FilterPlayerData") + "#" + uid);
+			addFilterData(uid);
+		}
+		
+		if(callback != null)
+		{
+			callback();
+		}
+	}
+	
+	public  void cancelFilter(string uid)
+	{
+		string fliterArr = PlayerPrefs.GetString ("FilterPlayerData");
+		string[] temArr = fliterArr.Split ('#');
+		// Rebuilds the string from the header, dropping every segment equal to uid, then reloads
+		// all profiles.
+		fliterArr = "0000";
+		for (int i = 1;i < temArr.Length; i++) {
+			if(temArr[i] == uid)
+				continue;
+			fliterArr += "#" + temArr[i];
+		}
+		PlayerPrefs.SetString ("FilterPlayerData", fliterArr);
+		getFilterData ();
+	}
+	
+	public  void addFilterPlayerInfo(ErlArray ea)
+	{
+		if(ea.Value.Length<1)
+		{
+			return ;
+		}
+		
+		int len = ea.Value.Length;
+		
+		{
+			FriendInfo friendsInfo;
+			ErlArray earr = ea.Value[0] as ErlArray;
+			if(UserManager.Instance.self.uid == earr.Value[0].getValueString() ) // 过滤了自己
+			{
+				return;
+			}
+			friendsInfo = new FriendInfo();
+			friendsInfo.parseArray(earr);
+			lists.Add(friendsInfo);
+		}
+	}
+	
+	private void createFilterPlayerData()
+	{
+		filterPlayers = null;
+		// A new array on each call, so callers get a copy of lists at this moment.
+		filterPlayers = new FriendInfo[lists.Count];
+		for (int i = 0; i < lists.Count; i++) {
+			filterPlayers[i] = lists[i];
+		}
+	}
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+
+public class GuaGuaLeContentAwardsDsiplayer : MonoBase
+{
+    public UILabel _awardsIndexLabel;
+
+    public GameObject _displayContent;
+
+    public GameObject _goodsViewPrefab;
+
+    public UISprite _bg;
+    public UISprite _bgText;
+    public UISprite[] _hua;
+
+    /// <summary>
+    /// Index 0 gets the red style and 1 the purple style; any other index keeps the prefab's
+    /// sprites.
+    /// </summary>
+    public void Init(int awardsIndex, PrizeSample[] prizes, int iconID, int quliatyID, WindowBase fatherWindow)
+    {
+        if (awardsIndex == 0)
+        {
+            _bg.spriteName = "redBg";
+            _bgText.spriteName = "guaguaTextBg1";
+            foreach (var v in _hua)
+            {
+                v.spriteName = "redHuawen";
+            }
+        }
+        else if (awardsIndex == 1)
+        {
+            _bg.spriteName = "purpleBg";
+            _bgText.spriteName = "guaguaTextBg2";
+            foreach (var v in _hua)
+            {
+                v.spriteName = "purpleHuawen";
+            }
+        }
+
+        // Clears earlier children so a repeated Init does not duplicate goods.
+        Utils.RemoveAllChild(_displayContent.transform);
+        for (int i = 0; i < prizes.Length; i++)
+        {
+            var go = NGUITools.AddChild(_displayContent, _goodsViewPrefab);
+            var comp = go.GetComponent<GoodsView>();
+            comp.iconTypes = -1;
+            comp.fatherWindow = fatherWindow;
+            comp.init(prizes[i]);
+            comp.transform.localScale = Vector3.one * 0.65f;
+
+            // Prizes of type -1 take their frame and icon from quliatyID and iconID, and a click
+            // shows an alert instead of the usual goods behaviour.
+            if (prizes[i].type == -1)
+            {
+                comp.backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(quliatyID);
+
+                ResourcesManager.Instance.LoadAssetBundleTexture("texture/icon/icon_" + iconID, comp.icon);
+
+                comp.onClickCallback = () =>
+                {
+                    MessageWindow.ShowAlert(Language("GuaGuaLe5"));
+                };
+            }
+        }
+
+        // The key is "GuaGuaLe10" plus the index, e.g. index 1 reads "GuaGuaLe101".
+        _awardsIndexLabel.text = Language("GuaGuaLe10" + awardsIndex);
+        _displayContent.GetComponent<UIGrid>().Reposition();
+    }
+}
