@@ -29,7 +29,9 @@ namespace UnityEngine
             isAsset = asset;
             transform = new Transform();
             Attach(transform);
-            if (!asset) Player.roots.Add(this);
+            if (asset) return;
+            Player.roots.Add(this);
+            UpdateActive();
         }
 
         public GameObject gameObject
