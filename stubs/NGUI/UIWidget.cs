@@ -1,0 +1,15 @@
+// Stand-in for NGUI's UIWidget: the base of everything drawn, with its colour and size.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    public Color color = Color.white;
+    public int width = 100;
+    public int height = 100;
+
+    public float alpha
+    {
+        get { return color.a; }
+        set { color.a = value; }
+    }
+}
