@@ -28,6 +28,11 @@ namespace UnityEngine
             return owner.GetComponent<T>();
         }
 
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            return owner.GetComponentsInChildren<T>(includeInactive);
+        }
+
         public Component GetComponent(Type type)
         {
             return owner.GetComponent(type);

@@ -84,6 +84,23 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var found = new List<T>();
+            Collect(this, includeInactive, found);
+            return found.ToArray();
+        }
+
+        static void Collect<T>(GameObject go, bool includeInactive, List<T> found)
+        {
+            if (!includeInactive && !go.activeCached) return;
+            foreach (var c in go.components)
+            {
+                if (!c.destroyed && c is T t) found.Add(t);
+            }
+            foreach (var child in go.transform.children) Collect(child.gameObject, includeInactive, found);
+        }
+
         /// <summary>Calls the named method on every component that has one.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {

@@ -158,7 +158,7 @@ namespace UnityEngine
             {
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    if (!f.IsInitOnly && !f.IsNotSerialized) yield return f;
+                    if (!f.IsInitOnly) yield return f;
                 }
             }
         }

@@ -1,0 +1,31 @@
+/// <summary>
+/// The login. Its reply carries the player's start data, one key for each part that keeps it.
+/// </summary>
+public class LoginFPort : BaseFPort
+{
+    private CallBack callback;
+
+    public void login(CallBack callback)
+    {
+        this.callback = callback;
+        access(new ErlKVMessage("/yxzh/login_port/login"));
+    }
+
+    public override void read(ErlKVMessage message)
+    {
+        base.read(message);
+        User user = new User();
+        user.parse(message.getValue("user") as ErlArray);
+        UserManager.Instance.self = user;
+        ServerTimeKit.setServerTime(StringKit.toLong((message.getValue("time") as ErlType).getValueString()));
+        ErlType guide = message.getValue("guide") as ErlType;
+        if (guide != null)
+        {
+            GuideManager.Instance.guideSid = StringKit.toInt(guide.getValueString());
+        }
+        if (callback != null)
+        {
+            callback();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+/// <summary>
+/// The player, as the login reply describes it.
+/// </summary>
+public class User
+{
+    public string uid;
+
+    public string name;
+
+    public int level;
+
+    public int vipLevel;
+
+    public int money;
+
+    public int rmb;
+
+    /// <summary>
+    /// Reads the login's user term: {uid, name, level, vip level, money, rmb}.
+    /// </summary>
+    public void parse(ErlArray array)
+    {
+        uid = array.Value[0].getValueString();
+        name = array.Value[1].getValueString();
+        level = StringKit.toInt(array.Value[2].getValueString());
+        vipLevel = StringKit.toInt(array.Value[3].getValueString());
+        money = StringKit.toInt(array.Value[4].getValueString());
+        rmb = StringKit.toInt(array.Value[5].getValueString());
+    }
+}
