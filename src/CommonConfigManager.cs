@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The "common" table: rows of loose settings, "sid|field|field...".
+/// </summary>
+public class CommonConfigManager : SampleConfigManager
+{
+    public CommonConfigManager()
+    {
+        readConfig("common");
+    }
+
+    public static CommonConfigManager Instance
+    {
+        get
+        {
+            return SingleManager.Instance.getInstance<CommonConfigManager>();
+        }
+    }
+
+    /// <summary>
+    /// The row's fields after the sid: "54|a|b" gives {"a", "b"}. An absent sid gives an empty array.
+    /// </summary>
+    public string[] getStrArray(int sid)
+    {
+        List<string> fields = new List<string>();
+        for (int col = 1; getColStr(sid, col) != null; col++)
+        {
+            fields.Add(getColStr(sid, col));
+        }
+        return fields.ToArray();
+    }
+}
