@@ -204,9 +204,10 @@ public static class Host
             var flags = target == null ? BindingFlags.Static : BindingFlags.Instance;
             MemberInfo[] members = Members(on, parts[i], flags);
             bool last = i == parts.Length - 1;
+            // The arguments fill the first parameters; the rest must be optional or callbacks.
             var method = members.OfType<MethodInfo>().FirstOrDefault(m => !m.IsGenericMethodDefinition
                 && args.Length <= m.GetParameters().Length
-                && args.Length >= m.GetParameters().Count(p => !p.IsOptional));
+                && m.GetParameters().Skip(args.Length).All(p => p.IsOptional || typeof(Delegate).IsAssignableFrom(p.ParameterType)));
             if (members.Length == 0 || (last && args.Length > 0 && method == null))
             {
                 Console.WriteLine("no member " + parts[i] + " on " + on.Name);

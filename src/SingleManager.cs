@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 /// <summary>
 /// Holds one lazily made instance of each manager type, the same whether asked for by type or by name.
@@ -11,7 +9,6 @@ public class SingleManager
     static readonly SingleManager instance = new SingleManager();
 
     readonly Dictionary<Type, object> objects = new Dictionary<Type, object>();
-    readonly HashSet<Type> making = new HashSet<Type>();
 
     public static SingleManager Instance
     {
@@ -46,35 +43,16 @@ public class SingleManager
     public void clear()
     {
         objects.Clear();
-        making.Clear();
     }
 
     object get(Type type)
     {
         object obj;
-        if (objects.TryGetValue(type, out obj))
-        {
-            return obj;
-        }
-        // A constructor that asks for its own type would otherwise recurse without end.
-        if (!making.Add(type))
-        {
-            throw new InvalidOperationException("SingleManager: " + type.Name + " is asked for while it is being made");
-        }
-        try
+        if (!objects.TryGetValue(type, out obj))
         {
             obj = Activator.CreateInstance(type, true);
+            objects[type] = obj;
         }
-        catch (TargetInvocationException e)
-        {
-            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            throw;
-        }
-        finally
-        {
-            making.Remove(type);
-        }
-        objects[type] = obj;
         return obj;
     }
 }

@@ -8,7 +8,7 @@ namespace UnityEngine
     {
         bool awoken;
         bool onEnableSent;
-        internal bool started;
+        internal bool startSent;
 
         internal void Activate()
         {
@@ -43,7 +43,7 @@ namespace UnityEngine
         {
             if (!gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be startSent because the game object '" + name + "' is inactive!");
                 return null;
             }
             var co = new Coroutine(this, routine);

@@ -27,15 +27,15 @@ namespace UnityEngine
             foreach (var root in roots.ToArray()) Collect(root, behaviours);
             foreach (var mb in behaviours)
             {
-                if (Live(mb) && !mb.started)
+                if (Live(mb) && !mb.startSent)
                 {
-                    mb.started = true;
+                    mb.startSent = true;
                     Messages.Call(mb, "Start");
                 }
             }
             foreach (var mb in behaviours)
             {
-                if (Live(mb) && mb.started) Messages.Call(mb, "Update");
+                if (Live(mb) && mb.startSent) Messages.Call(mb, "Update");
             }
 
             foreach (var co in coroutines.ToArray())
