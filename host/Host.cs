@@ -45,6 +45,7 @@ public static class Host
                 case "call": Call(words[1], words.Skip(2).ToArray()); break;
                 case "wait": Player.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
                 case "reconnect": GameServer.Reconnect(); break;
+                case "restart": Start(); return;
                 default: Console.WriteLine("unknown command: " + words[0]); return;
             }
         }

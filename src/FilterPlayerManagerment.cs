@@ -3,15 +3,10 @@ using System.Collections.Generic;
 
 public class FilterPlayerManagerment
 {
-	private static FilterPlayerManagerment instance;
 	public static FilterPlayerManagerment Instance {
 		get 
 		{
-			if(instance == null)
-			{
-				instance = new FilterPlayerManagerment();
-			}
-			return instance;
+			return SingleManager.Instance.getInstance<FilterPlayerManagerment>();
 		}
 	}
 	

@@ -23,6 +23,11 @@ public class LoginFPort : BaseFPort
         {
             GuideManager.Instance.guideSid = StringKit.toInt(guide.getValueString());
         }
+        ErlArray requests = message.getValue("friend_request") as ErlArray;
+        if (requests != null)
+        {
+            FriendsManagerment.Instance.parseRequestFriends(requests);
+        }
         if (callback != null)
         {
             callback();
