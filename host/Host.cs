@@ -45,6 +45,8 @@ public static class Host
                 case "call": Call(words[1], words.Skip(2).ToArray()); break;
                 case "wait": Player.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
                 case "reconnect": GameServer.Reconnect(); break;
+                case "place": BattleCommands.Place(words); break;
+                case "select": BattleCommands.Select(words); break;
                 default: Console.WriteLine("unknown command: " + words[0]); return;
             }
         }
@@ -186,7 +188,7 @@ public static class Host
     static void Call(string path, string[] args)
     {
         string[] parts = path.Split('.');
-        Type type = game.GetType(parts[0]);
+        Type type = game.GetType(parts[0]) ?? game.GetType("UnityEngine." + parts[0]);
         if (type == null)
         {
             Console.WriteLine("no type " + parts[0]);

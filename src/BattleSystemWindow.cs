@@ -149,6 +149,7 @@ public class BattleSystemWindow : WindowBase
         isChoose = true;
         // Tab buttons are named by number, so button "3" gives tmpVelocity 2.
         tmpVelocity = number - 1;
+        MaskWindow.UnlockUI();
     }
 //设置播放速度
     private void setBattleVelocity(int velocity)

@@ -30,4 +30,12 @@ public class CommonConfigManager : SampleConfigManager
         }
         return fields.ToArray();
     }
+
+    /// <summary>
+    /// The battle's settings: row 1.
+    /// </summary>
+    public BattleCommonSample getBattleCommonSample()
+    {
+        return getSampleBySid<BattleCommonSample>(1);
+    }
 }

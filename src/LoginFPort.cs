@@ -17,6 +17,11 @@ public class LoginFPort : BaseFPort
         User user = new User();
         user.parse(message.getValue("user") as ErlArray);
         UserManager.Instance.self = user;
+        ErlArray battle = message.getValue("battle") as ErlArray;
+        if (battle != null)
+        {
+            user.parseBattle(battle);
+        }
         ServerTimeKit.setServerTime(StringKit.toLong((message.getValue("time") as ErlType).getValueString()));
         ErlType guide = message.getValue("guide") as ErlType;
         if (guide != null)

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// The player, as the login reply describes it.
 /// </summary>
@@ -26,5 +28,92 @@ public class User
         vipLevel = StringKit.toInt(array.Value[3].getValueString());
         money = StringKit.toInt(array.Value[4].getValueString());
         rmb = StringKit.toInt(array.Value[5].getValueString());
+    }
+
+    /// <summary>
+    /// The battle settings, kept on the device under the player's uid: auto play, skip beasts,
+    /// damage numbers (1 on, 0 off) and the play speed's index among the common speeds.
+    /// </summary>
+    static readonly string[] battleKeys = { "battleAuto", "battleSkipBeast", "battleDamageNumber", "battleVelocity" };
+
+    /// <summary>
+    /// Reads the login's battle term {auto, skip beasts, damage numbers, speed index}: the
+    /// settings start from it where the device keeps none yet.
+    /// </summary>
+    public void parseBattle(ErlArray array)
+    {
+        for (int i = 0; i < battleKeys.Length; i++)
+        {
+            if (!PlayerPrefs.HasKey(uid + battleKeys[i]))
+            {
+                setBattleSetting(i, StringKit.toInt(array.Value[i].getValueString()));
+            }
+        }
+    }
+
+    int getBattleSetting(int i)
+    {
+        return PlayerPrefs.GetInt(uid + battleKeys[i]);
+    }
+
+    void setBattleSetting(int i, int value)
+    {
+        PlayerPrefs.SetInt(uid + battleKeys[i], value);
+    }
+
+    public bool getBattlePlayState()
+    {
+        return getBattleSetting(0) == 1;
+    }
+
+    public void setBattlePlayState(bool on)
+    {
+        setBattleSetting(0, on ? 1 : 0);
+    }
+
+    public bool getBattlePlaySkipBeast()
+    {
+        return getBattleSetting(1) == 1;
+    }
+
+    public void setBattlePlaySkipBeastState(bool on)
+    {
+        setBattleSetting(1, on ? 1 : 0);
+    }
+
+    public bool getBattleDamageNumberShowState()
+    {
+        return getBattleSetting(2) == 1;
+    }
+
+    public void setBattleDamageNumberShowState(bool on)
+    {
+        setBattleSetting(2, on ? 1 : 0);
+    }
+
+    public void setBattlePlayVelocity(int index)
+    {
+        setBattleSetting(3, index);
+    }
+
+    /// <summary>
+    /// The multiplier of the stored speed.
+    /// </summary>
+    public float getBattlePlayVelocity()
+    {
+        return CommonConfigManager.Instance.getBattleCommonSample().battlePlayMultiple[getBattleSetting(3)];
+    }
+
+    /// <summary>
+    /// The stored speed as shown, counted from 1.
+    /// </summary>
+    public int getShowBattlePlayVelocity()
+    {
+        return getBattleSetting(3) + 1;
+    }
+
+    public int getUserLevel()
+    {
+        return level;
     }
 }

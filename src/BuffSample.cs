@@ -1,0 +1,9 @@
+public class BuffSample
+{
+    public int type;
+
+    public int getType()
+    {
+        return type;
+    }
+}

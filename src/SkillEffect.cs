@@ -1,0 +1,9 @@
+public class SkillEffect
+{
+    public SkillFormula formula;
+
+    public SkillFormula getFormula()
+    {
+        return formula;
+    }
+}

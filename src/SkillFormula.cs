@@ -1,0 +1,9 @@
+public class SkillFormula
+{
+    public DataTransmitter dataTransmitter;
+
+    public DataTransmitter getDataTransmitter()
+    {
+        return dataTransmitter;
+    }
+}
