@@ -46,6 +46,8 @@ public static class Host
                 case "wait": Player.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
                 case "reconnect": GameServer.Reconnect(); break;
                 case "restart": Start(); return;
+                case "place": BattleCommands.Place(words); break;
+                case "select": BattleCommands.Select(words); break;
                 default: Console.WriteLine("unknown command: " + words[0]); return;
             }
         }
@@ -187,7 +189,7 @@ public static class Host
     static void Call(string path, string[] args)
     {
         string[] parts = path.Split('.');
-        Type type = game.GetType(parts[0]);
+        Type type = game.GetType(parts[0]) ?? game.GetType("UnityEngine." + parts[0]);
         if (type == null)
         {
             Console.WriteLine("no type " + parts[0]);
