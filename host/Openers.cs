@@ -9,5 +9,8 @@ public static class Openers
 {
     public static readonly Dictionary<string, Action<string[]>> table = new Dictionary<string, Action<string[]>>
     {
+        // open MissionJoinWindow <mission sid> [default level]: entry to a mission that can be entered (showType 2)
+        { "MissionJoinWindow", args => UiManager.Instance.openWindow<MissionJoinWindow>(win =>
+            win.Initialize(new Mission(int.Parse(args[0])), 2, args.Length > 1 ? int.Parse(args[1]) : 1)) },
     };
 }

@@ -23,6 +23,16 @@ public class LoginFPort : BaseFPort
         {
             GuideManager.Instance.guideSid = StringKit.toInt(guide.getValueString());
         }
+        ErlArray pve = message.getValue("pve") as ErlArray;
+        if (pve != null)
+        {
+            user.parsePvE(pve);
+        }
+        ErlArray army = message.getValue("army") as ErlArray;
+        if (army != null)
+        {
+            ArmyManager.Instance.parse(army);
+        }
         ErlArray requests = message.getValue("friend_request") as ErlArray;
         if (requests != null)
         {

@@ -14,6 +14,8 @@ public class MessageWindow : WindowBase
 
     private CallBackMsg callback;
 
+    private string msgStr;
+
     public static string okText()
     {
         return LanguageConfigManager.Instance.getLanguage("s0040");
@@ -52,10 +54,12 @@ public class MessageWindow : WindowBase
 
     /// <summary>
     /// One button shows left as its label; two show left on the cancel button and right on OK.
+    /// msgStr is handed back in the MessageHandle.
     /// </summary>
-    public void initWindow(int buttonNum, string left, string right, string text, CallBackMsg callback)
+    public void initWindow(int buttonNum, string left, string right, string text, CallBackMsg callback, string msgStr = null)
     {
         this.callback = callback;
+        this.msgStr = msgStr;
         content.text = text;
         buttonCancel.gameObject.SetActive(buttonNum > 1);
         if (buttonNum > 1)
@@ -79,6 +83,7 @@ public class MessageWindow : WindowBase
     {
         base.buttonEventBase(gameObj);
         MessageHandle msg = new MessageHandle();
+        msg.msgStr = msgStr;
         if (gameObj == buttonOk.gameObject)
         {
             msg.buttonID = 1;

@@ -27,4 +27,26 @@ public class User
         money = StringKit.toInt(array.Value[4].getValueString());
         rmb = StringKit.toInt(array.Value[5].getValueString());
     }
+
+    /// <summary>
+    /// Stamina at the login, its most, the seconds one point takes to grow back, the login time.
+    /// </summary>
+    public int pvePoint, pveMax, pveSeconds, pveTime;
+
+    public void parsePvE(ErlArray array)
+    {
+        pvePoint = StringKit.toInt(array.Value[0].getValueString());
+        pveMax = StringKit.toInt(array.Value[1].getValueString());
+        pveSeconds = StringKit.toInt(array.Value[2].getValueString());
+        pveTime = ServerTimeKit.getSecondTime();
+    }
+
+    public int getPvEPoint()
+    {
+        if (pvePoint >= pveMax)
+        {
+            return pvePoint;
+        }
+        return System.Math.Min(pveMax, pvePoint + (ServerTimeKit.getSecondTime() - pveTime) / pveSeconds);
+    }
 }
