@@ -9,5 +9,17 @@ public static class Openers
 {
     public static readonly Dictionary<string, Action<string[]>> table = new Dictionary<string, Action<string[]>>
     {
+        // <petUid>: the pet as the server describes it; closing prints the close callback.
+        { "PetShowWindow", args => FPortManager.Instance.getFPort<PetInfoFPort>().getPetInfo(args[0], msg =>
+            UiManager.Instance.openWindow<PetShowWindow>(win => win.init(msg, () => Console.WriteLine("closeCallback received")))) },
+        // <petUid> <talent slot>: a dialog over the pet windows, which stay shown.
+        { "PetSkillAdvanceWindow", args =>
+            {
+                Pet pet = StorageManagerment.Instance.getPet(args[0]);
+                int slot = int.Parse(args[1]);
+                UiManager.Instance.openDialogWindow<PetSkillAdvanceWindow>(win => win.setOldSkill(slot, pet, pet.getTalentSkills()[slot]));
+            } },
+        { "PetAttrWindow", args => UiManager.Instance.openWindow<PetAttrWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
+        { "PetSkillWindow", args => UiManager.Instance.openWindow<PetSkillWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
     };
 }

@@ -41,4 +41,32 @@ public class CardBaseAttribute
         magic += other.magic;
         agile += other.agile;
     }
+
+    /// <summary>
+    /// The whole values: with one part, the attributes themselves.
+    /// </summary>
+    public float getWholeHp()
+    {
+        return hp;
+    }
+
+    public float getWholeAtt()
+    {
+        return attack;
+    }
+
+    public float getWholeDEF()
+    {
+        return defecse;
+    }
+
+    public float getWholeMAG()
+    {
+        return magic;
+    }
+
+    public float getWholeAGI()
+    {
+        return agile;
+    }
 }

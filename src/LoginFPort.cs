@@ -33,6 +33,16 @@ public class LoginFPort : BaseFPort
         {
             FriendsManagerment.Instance.parseRequestFriends(requests);
         }
+        ErlArray props = message.getValue("props") as ErlArray;
+        if (props != null)
+        {
+            StorageManagerment.Instance.parseProps(props);
+        }
+        ErlArray pets = message.getValue("pets") as ErlArray;
+        if (pets != null)
+        {
+            StorageManagerment.Instance.parsePets(pets);
+        }
         if (callback != null)
         {
             callback();

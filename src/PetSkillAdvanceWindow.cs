@@ -163,7 +163,7 @@ public class PetSkillAdvanceWindow : WindowBase
             MaskWindow.LockUI();
             finishWindow();
         }
-        else if (gameObj.name == "buttonEvo")
+        else if (gameObj.name == "evoButton")
         {
             MaskWindow.LockUI();
             // The cost is checked again on click, since holdings can change after UpdateUI.

@@ -13,4 +13,28 @@ public class PrizeSample
         this.pSid = pSid;
         this.num = num;
     }
+
+    /// <summary>
+    /// Reads "type,sid,num" split by the separator.
+    /// </summary>
+    public PrizeSample(string str, char separator)
+    {
+        int[] parts = StringKit.toArrayInt(str, separator);
+        type = parts[0];
+        pSid = parts[1];
+        num = parts[2];
+    }
+
+    /// <summary>
+    /// Money has its own icon; a prop's icon and quality come from the prop table.
+    /// </summary>
+    public string getIconPath()
+    {
+        return type == 1 ? "texture/prop/money" : PropSampleManager.Instance.getColStr(pSid, 2);
+    }
+
+    public int getQuality()
+    {
+        return type == 1 ? 1 : StringKit.toInt(PropSampleManager.Instance.getColStr(pSid, 3));
+    }
 }

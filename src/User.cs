@@ -30,6 +30,11 @@ public class User
         rmb = StringKit.toInt(array.Value[5].getValueString());
     }
 
+    public int getMoney()
+    {
+        return money;
+    }
+
     /// <summary>
     /// The battle settings, kept on the device under the player's uid: auto play, skip beasts,
     /// damage numbers (1 on, 0 off) and the play speed's index among the common speeds.

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws a model into a texture: the model is loaded under this view, the texture shows it and the
+/// drag item turns it.
+/// </summary>
+public class RenderView : MonoBase
+{
+    private GameObject model;
+
+    public void initPet(RotateAroundWithDrag dragItem, Pet pet, UITexture texture)
+    {
+        if (model != null)
+        {
+            Destroy(model);
+        }
+        string path = "model/pet_" + pet.sid;
+        model = NGUITools.AddChild(gameObject, Resources.Load(path) as GameObject);
+        dragItem.target = model.transform;
+        texture.mainTexture = Resources.Load<Texture>(path);
+    }
+}

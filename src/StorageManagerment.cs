@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// What the player holds: props by sid and pets, from the login reply.
+/// </summary>
+public class StorageManagerment
+{
+    public Dictionary<int, int> props = new Dictionary<int, int>();
+    public List<Pet> pets = new List<Pet>();
+
+    public static StorageManagerment Instance
+    {
+        get { return SingleManager.Instance.getInstance<StorageManagerment>(); }
+    }
+
+    /// <summary>
+    /// The login's props, {{sid,num}...}.
+    /// </summary>
+    public void parseProps(ErlArray array)
+    {
+        foreach (ErlType item in array.Value)
+        {
+            ErlType[] prop = (item as ErlArray).Value;
+            props[StringKit.toInt(prop[0].getValueString())] = StringKit.toInt(prop[1].getValueString());
+        }
+    }
+
+    /// <summary>
+    /// The login's pets, each a pet term.
+    /// </summary>
+    public void parsePets(ErlArray array)
+    {
+        foreach (ErlType item in array.Value)
+        {
+            pets.Add(new Pet(item as ErlArray));
+        }
+    }
+
+    public int getPropNum(int sid)
+    {
+        int num;
+        props.TryGetValue(sid, out num);
+        return num;
+    }
+
+    public Pet getPet(string uid)
+    {
+        return pets.Find(pet => pet.uid == uid);
+    }
+}
