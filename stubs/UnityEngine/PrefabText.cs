@@ -1,7 +1,8 @@
 // Part of the engine stand-in: builds a prefab from its text form (see the README).
 // One object a line, two spaces of indent a level: "name: Component ... field=value ...";
 // a leading '-' starts the object inactive; "name: @UI/Other" copies another prefab there.
-// Reference fields that no field= sets are bound by name: the object named like the field, first
+// A reference field set as field=name gets the object of that name. Reference fields that no
+// field= sets are bound by name: the object named like the field, first
 // below the component's own object, then in the whole prefab; an array gets that object's children.
 using System;
 using System.Collections;
@@ -71,7 +72,7 @@ namespace UnityEngine
             var set = new HashSet<(Component, string)>();
             foreach (var (go, key, value) in settings)
             {
-                set.Add(Apply(go, key, value, prefabName));
+                set.Add(Apply(go, key, value, prefabName, root));
             }
             foreach (GameObject go in All(root))
             {
@@ -89,14 +90,16 @@ namespace UnityEngine
             return root;
         }
 
-        static (Component, string) Apply(GameObject go, string key, string value, string prefabName)
+        static (Component, string) Apply(GameObject go, string key, string value, string prefabName, GameObject root)
         {
             foreach (Component c in go.components)
             {
                 FieldInfo f = c.GetType().GetField(key, BindingFlags.Instance | BindingFlags.Public);
                 if (f != null)
                 {
-                    f.SetValue(c, Convert(value, f.FieldType));
+                    f.SetValue(c, IsReference(f.FieldType) && !value.StartsWith("@")
+                        ? Pick(Find(value, root, root, f.FieldType == typeof(GameObject) ? null : f.FieldType), f.FieldType)
+                        : Convert(value, f.FieldType));
                     return (c, key);
                 }
                 PropertyInfo p = c.GetType().GetProperty(key, BindingFlags.Instance | BindingFlags.Public);
