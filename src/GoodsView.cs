@@ -8,6 +8,14 @@ public class GoodsView : MonoBase
     public UISprite backGround;
     public UILabel lblCount;
     public UILabel leftLabel;
+    /// <summary>
+    /// How the icon is used; set by the callers before init.
+    /// </summary>
+    public int iconTypes;
+    /// <summary>
+    /// When set, a click runs this instead of the default.
+    /// </summary>
+    public CallBack onClickCallback;
 
     public void init(PrizeSample prize)
     {
