@@ -196,10 +196,14 @@ public static class Host
             return;
         }
         object target = null;
+        bool made = false;
         if (Members(type, parts[1], BindingFlags.Static).Length == 0)
         {
             if (typeof(BaseFPort).IsAssignableFrom(type)) target = FPortManager.Instance.getFPort(type.Name);
             else target = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
+            // A type with neither, e.g. a row read from a term: a new one, shown after a void call.
+            made = target == null && type.GetConstructor(Type.EmptyTypes) != null;
+            if (made) target = Activator.CreateInstance(type);
         }
         for (int i = 1; i < parts.Length; i++)
         {
@@ -222,8 +226,13 @@ public static class Host
                 var values = ps.Select((p, k) => k < args.Length ? Convert(args[k], p.ParameterType)
                     : typeof(Delegate).IsAssignableFrom(p.ParameterType) ? Printer(p.ParameterType, p.Name)
                     : p.HasDefaultValue ? p.DefaultValue : null).ToArray();
+                object self = target;
                 target = method.Invoke(target, values);
-                if (last && method.ReturnType == typeof(void)) return;
+                if (last && method.ReturnType == typeof(void))
+                {
+                    if (made) Console.WriteLine(Format(self));
+                    return;
+                }
             }
             else if (members[0] is PropertyInfo property) target = property.GetValue(target);
             else if (members[0] is FieldInfo field) target = field.GetValue(target);
@@ -245,6 +254,7 @@ public static class Host
     {
         if (type == typeof(string)) return text;
         if (type.IsEnum) return Enum.Parse(type, text);
+        if (typeof(ErlType).IsAssignableFrom(type)) return GameServer.Parse(text);
         if (type == typeof(int[])) return text.Split(',').Select(s => int.Parse(s, CultureInfo.InvariantCulture)).ToArray();
         if (typeof(Delegate).IsAssignableFrom(type)) return Printer(type, text);
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);

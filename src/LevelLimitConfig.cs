@@ -34,4 +34,15 @@ public class LevelLimitConfig : SampleConfigManager
         UiManager.Instance.createMessageLintWindow(LanguageConfigManager.Instance.getLanguage("levelLimit_need", level));
         return false;
     }
+
+    // BigLeader
+    public bool isOverLv(int sid)
+    {
+        return UserManager.Instance.self.getUserLevel() >= getInt(sid);
+    }
+
+    public string getString(int sid)
+    {
+        return getColStr(sid, 1);
+    }
 }

@@ -53,6 +53,11 @@ public class LoginFPort : BaseFPort
         {
             StorageManagerment.Instance.parsePets(pets);
         }
+        ErlArray guild = message.getValue("guild") as ErlArray;
+        if (guild != null)
+        {
+            GuildManagerment.Instance.parseGuild(guild);
+        }
         if (callback != null)
         {
             callback();

@@ -47,4 +47,10 @@ public class StorageManagerment
     {
         return pets.Find(pet => pet.uid == uid);
     }
+
+    // BigLeader: awards add to the props held
+    public void addProp(int sid, int num)
+    {
+        props[sid] = getPropNum(sid) + num;
+    }
 }

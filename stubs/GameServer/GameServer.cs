@@ -104,6 +104,13 @@ public static class GameServer
         return term.getValueString();
     }
 
+    /// <summary>A term from its text, as in replies.</summary>
+    public static ErlType Parse(string text)
+    {
+        int pos = 0;
+        return ParseTerm(text, ref pos);
+    }
+
     static void SkipSpaces(string text, ref int pos)
     {
         while (pos < text.Length && char.IsWhiteSpace(text[pos])) pos++;
