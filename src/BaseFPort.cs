@@ -15,4 +15,45 @@ public class BaseFPort
     public virtual void read(ErlKVMessage message)
     {
     }
+
+    protected void CheckValues(ErlKVMessage message, CallBack<ErlKVMessage> callback, bool forceInvoke = false)
+    {
+        ErlArray arr = message.getValue("value") as ErlArray;
+        // A value that is not an array is server text, shown as an alert; the callback is then
+        // skipped unless forceInvoke is set.
+        if (arr == null)
+        {
+            MessageWindow.ShowAlert((message.getValue("value") as ErlType).getValueString());
+            if (!forceInvoke) return;
+        }
+
+        if (callback != null) callback(message);
+    }
+
+    protected void CheckValue(ErlKVMessage message, CallBack<ErlArray> callback, bool forceInvoke = false)
+    {
+        ErlArray arr = message.getValue("value") as ErlArray;
+        if (arr == null)
+        {
+            MessageWindow.ShowAlert((message.getValue("value") as ErlType).getValueString());
+            if (!forceInvoke) return;
+        }
+
+        if (callback != null) callback(arr);
+    }
+
+    protected void CheckIsOK(ErlKVMessage message, CallBack<bool> callback)
+    {
+        ErlType arr = message.getValue("value") as ErlType;
+        // Anything other than "ok" counts as failure. The callback gets false before the alert
+        // shows the server text.
+        bool isOk = arr.getValueString() == "ok";
+
+        if (callback != null) callback(isOk);
+
+        if (!isOk)
+        {
+            MessageWindow.ShowAlert(arr.getValueString());
+        }
+    }
 }
