@@ -19,8 +19,13 @@ public class GoodsView : MonoBase
 
     public void init(PrizeSample prize)
     {
-        ResourcesManager.Instance.LoadAssetBundleTexture(prize.getIconPath(), icon);
-        backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(prize.getQuality());
+        this.prize = prize;
+        // A ticket (type -1) is no prop: the caller draws its frame and icon, from its notice.
+        if (prize.type != -1)
+        {
+            ResourcesManager.Instance.LoadAssetBundleTexture(prize.getIconPath(), icon);
+            backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(prize.getQuality());
+        }
         lblCount.text = "x" + prize.num;
     }
 
@@ -33,5 +38,23 @@ public class GoodsView : MonoBase
         lblCount.gameObject.SetActive(false);
         int held = prize.type == 1 ? UserManager.Instance.self.getMoney() : StorageManagerment.Instance.getPropNum(prize.pSid);
         leftLabel.text = showHeld ? held + "/" + prize.num : prize.num.ToString();
+    }
+
+    private PrizeSample prize;
+
+    /// <summary>
+    /// A click runs onClickCallback when set; else it names the prize drawn, unless iconTypes is -2
+    /// (a plain picture).
+    /// </summary>
+    void OnClick()
+    {
+        if (onClickCallback != null)
+        {
+            onClickCallback();
+        }
+        else if (iconTypes != -2 && prize != null)
+        {
+            MessageWindow.ShowAlert(prize.getName() + " x" + prize.num);
+        }
     }
 }

@@ -37,4 +37,9 @@ public class PrizeSample
     {
         return type == 1 ? 1 : StringKit.toInt(PropSampleManager.Instance.getColStr(pSid, 3));
     }
+
+    public string getName()
+    {
+        return type == 1 ? LanguageConfigManager.Instance.getLanguage("prize_money") : PropSampleManager.Instance.getColStr(pSid, 1);
+    }
 }
