@@ -263,7 +263,7 @@ public class BrothersFPort : BaseFPort
         }
         else if (type == "create_brothers_room" || type == "invite" || type == "go_brothers" || type == "into_brothers_fb"
             || type == "leave_brothers_fb" || type == "fight_brothers_fb" || type == "leave_brothers" 
-            || type == "change_leader" || type == "change_deputy_capitain" || type == "change_brothers_name" || type == "change_fb")     //仅仅去提示ok error 的协议
+            || type == "change_leader" || type == "change_deputy_capitain" || type == "change_brothers_name" || type == "change_fb" || type == "change_brothers_fb_local" || type == "get_wheel_war_report")     //仅仅去提示ok error 的协议
         {
             updateJustOkCallback(message);
         }
