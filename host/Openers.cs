@@ -24,5 +24,7 @@ public static class Openers
             } },
         { "PetAttrWindow", args => UiManager.Instance.openWindow<PetAttrWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
         { "PetSkillWindow", args => UiManager.Instance.openWindow<PetSkillWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
+        // <equipUid>: one of the player's equips (login key equips) on the enchant tab.
+        { "IntensifyEquipWindow", args => UiManager.Instance.openWindow<IntensifyEquipWindow>(win => win.init(StorageManagerment.Instance.getEquip(args[0]))) },
     };
 }

@@ -19,12 +19,13 @@ public class CommonConfigManager : SampleConfigManager
     }
 
     /// <summary>
-    /// The row's fields after the sid: "54|a|b" gives {"a", "b"}. An absent sid gives an empty array.
+    /// The row's fields, the sid first as in a Sample's parse: "54|a|b" gives {"54", "a", "b"}. An
+    /// absent sid gives an empty array.
     /// </summary>
     public string[] getStrArray(int sid)
     {
         List<string> fields = new List<string>();
-        for (int col = 1; getColStr(sid, col) != null; col++)
+        for (int col = 0; getColStr(sid, col) != null; col++)
         {
             fields.Add(getColStr(sid, col));
         }

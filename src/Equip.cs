@@ -29,4 +29,22 @@ public class Equip
     {
         return StringKit.toInt(EquipSampleManager.Instance.getColStr(sid, 4));
     }
+
+    /// <summary>
+    /// The enchant's affixes, filled by the enchant port.
+    /// </summary>
+    public EquipAddMagic addMagic = new EquipAddMagic();
+
+    public string getName()
+    {
+        return EquipSampleManager.Instance.getColStr(sid, 1);
+    }
+
+    /// <summary>
+    /// The job that wears it (column 5).
+    /// </summary>
+    public int getJob()
+    {
+        return StringKit.toInt(EquipSampleManager.Instance.getColStr(sid, 5));
+    }
 }

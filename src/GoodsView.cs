@@ -34,4 +34,27 @@ public class GoodsView : MonoBase
         int held = prize.type == 1 ? UserManager.Instance.self.getMoney() : StorageManagerment.Instance.getPropNum(prize.pSid);
         leftLabel.text = showHeld ? held + "/" + prize.num : prize.num.ToString();
     }
+
+    /// <summary>
+    /// The equip's gems, hidden by the callers that show the bare equip.
+    /// </summary>
+    public UnityEngine.GameObject gemShow;
+
+    /// <summary>
+    /// An equip: its picture in its quality frame, without a count.
+    /// </summary>
+    public void init(Equip equip)
+    {
+        ResourcesManager.Instance.LoadAssetBundleTexture(equip.getIconPath(), icon);
+        backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(equip.getQualityId());
+        lblCount.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Takes away the box that clicks hit, so the icon takes none.
+    /// </summary>
+    public void closeBoxCollider()
+    {
+        Destroy(GetComponent<UnityEngine.BoxCollider>());
+    }
 }

@@ -53,6 +53,11 @@ public class LoginFPort : BaseFPort
         {
             StorageManagerment.Instance.parsePets(pets);
         }
+        ErlArray equips = message.getValue("equips") as ErlArray;
+        if (equips != null)
+        {
+            StorageManagerment.Instance.parseEquips(equips);
+        }
         if (callback != null)
         {
             callback();

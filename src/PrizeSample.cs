@@ -37,4 +37,15 @@ public class PrizeSample
     {
         return type == 1 ? 1 : StringKit.toInt(PropSampleManager.Instance.getColStr(pSid, 3));
     }
+
+    public PrizeSample()
+    {
+    }
+
+    /// <summary>
+    /// The type as text, as the config writes it: ("3", sid, num).
+    /// </summary>
+    public PrizeSample(string type, int pSid, int num) : this(StringKit.toInt(type), pSid, num)
+    {
+    }
 }

@@ -47,4 +47,22 @@ public class StorageManagerment
     {
         return pets.Find(pet => pet.uid == uid);
     }
+
+    public List<Equip> equips = new List<Equip>();
+
+    /// <summary>
+    /// The login's equips of the player, each {uid,sid}.
+    /// </summary>
+    public void parseEquips(ErlArray array)
+    {
+        foreach (ErlType item in array.Value)
+        {
+            equips.Add(new Equip(item as ErlArray));
+        }
+    }
+
+    public Equip getEquip(string uid)
+    {
+        return equips.Find(equip => equip.uid == uid);
+    }
 }

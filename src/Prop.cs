@@ -1,0 +1,12 @@
+/// <summary>
+/// A prop of the prop table.
+/// </summary>
+public class Prop
+{
+    public int sid;
+
+    public Prop(int sid)
+    {
+        this.sid = sid;
+    }
+}
