@@ -58,6 +58,11 @@ public class LoginFPort : BaseFPort
         {
             GuildManagerment.Instance.parseGuild(guild);
         }
+        ErlArray equips = message.getValue("equips") as ErlArray;
+        if (equips != null)
+        {
+            StorageManagerment.Instance.parseEquips(equips);
+        }
         if (callback != null)
         {
             callback();

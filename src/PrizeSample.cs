@@ -42,4 +42,15 @@ public class PrizeSample
     {
         return type == 1 ? LanguageConfigManager.Instance.getLanguage("prize_money") : PropSampleManager.Instance.getColStr(pSid, 1);
     }
+
+    public PrizeSample()
+    {
+    }
+
+    /// <summary>
+    /// The type as text, as the config writes it: ("3", sid, num).
+    /// </summary>
+    public PrizeSample(string type, int pSid, int num) : this(StringKit.toInt(type), pSid, num)
+    {
+    }
 }

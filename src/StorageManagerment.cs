@@ -53,4 +53,22 @@ public class StorageManagerment
     {
         props[sid] = getPropNum(sid) + num;
     }
+
+    public List<Equip> equips = new List<Equip>();
+
+    /// <summary>
+    /// The login's equips of the player, each {uid,sid}.
+    /// </summary>
+    public void parseEquips(ErlArray array)
+    {
+        foreach (ErlType item in array.Value)
+        {
+            equips.Add(new Equip(item as ErlArray));
+        }
+    }
+
+    public Equip getEquip(string uid)
+    {
+        return equips.Find(equip => equip.uid == uid);
+    }
 }

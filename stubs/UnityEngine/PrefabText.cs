@@ -60,7 +60,7 @@ namespace UnityEngine
                         settings.Add((go, part.Substring(0, eq), part.Substring(eq + 1).Trim('"')));
                         continue;
                     }
-                    Type type = typeof(Object).Assembly.GetType(part);
+                    Type type = typeof(Object).Assembly.GetType(part) ?? typeof(Object).Assembly.GetType("UnityEngine." + part);
                     if (type == null || !typeof(Component).IsAssignableFrom(type))
                     {
                         throw new ArgumentException("prefab " + prefabName + ": no component type " + part);
