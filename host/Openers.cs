@@ -24,5 +24,22 @@ public static class Openers
             } },
         { "PetAttrWindow", args => UiManager.Instance.openWindow<PetAttrWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
         { "PetSkillWindow", args => UiManager.Instance.openWindow<PetSkillWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
+        // OnlineAward: the main screen's gift button, after the info, with the current gift; the main
+        // screen is not in this client, so the button's prefab gets a bare window of its own.
+        { "OnlineAwardButton", args => OnlineAwardManager.Instance.getInfo(() =>
+            {
+                OnlineAward gift = OnlineAwardManager.Instance.getCurOnlineAward();
+                if (gift == null)
+                {
+                    Console.WriteLine("no online gift");
+                    return;
+                }
+                var go = NGUITools.AddChild(UiManager.Instance.gameObject, UnityEngine.Resources.Load("UI/OnlineAwardButton") as UnityEngine.GameObject);
+                WindowBase holder = go.AddComponent<WindowBase>();
+                UiManager.Instance.windows.Add(holder);
+                go.GetComponent<OnlineAwardButton>().init(holder, gift);
+            }) },
+        { "OnlineAwardWindow", args => OnlineAwardManager.Instance.getInfo(() =>
+            UiManager.Instance.openWindow<OnlineAwardWindow>(win => win.init(win.parentGo))) },
     };
 }

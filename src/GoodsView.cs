@@ -57,4 +57,7 @@ public class GoodsView : MonoBase
             MessageWindow.ShowAlert(prize.getPrizeName() + " x" + prize.num);
         }
     }
+
+    // OnlineAward: where a prize's quality effect shows; the owner of the view turns it on and off.
+    public UnityEngine.GameObject qualityEffectPoint;
 }

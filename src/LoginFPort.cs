@@ -58,6 +58,11 @@ public class LoginFPort : BaseFPort
         {
             GuildManagerment.Instance.parseGuild(guild);
         }
+        ErlArray heroRoads = message.getValue("hero_road") as ErlArray;
+        if (heroRoads != null)
+        {
+            HeroRoadManagerment.Instance.parse(heroRoads);
+        }
         if (callback != null)
         {
             callback();

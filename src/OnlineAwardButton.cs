@@ -32,7 +32,7 @@ public class OnlineAwardButton : MonoBase
 		string b = this.good.backGround.spriteName;
 		// A first-tier quality background gets the alternate frame. Every other tier shares the
 		// other frame.
-		if (b.StartsWith("qualityIconBack1"))
+		if (b.StartsWith("iconBg_1"))
 		{
 			this.good.backGround.spriteName = "onlneAwardBG2";
 		}

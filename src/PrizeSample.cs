@@ -26,20 +26,27 @@ public class PrizeSample
     }
 
     /// <summary>
-    /// Money has its own icon; a prop's icon and quality come from the prop table.
+    /// Money and RMB (type 2) have their own icons; a card's (type 5) icon and quality come from the
+    /// card table, a prop's from the prop table.
     /// </summary>
     public string getIconPath()
     {
-        return type == 1 ? "texture/prop/money" : PropSampleManager.Instance.getColStr(pSid, 2);
+        return type == 1 ? "texture/prop/money" : type == 2 ? "texture/prop/rmb" : type == 5 ? getCard().getIconPath() : PropSampleManager.Instance.getColStr(pSid, 2);
     }
 
     public int getQuality()
     {
-        return type == 1 ? 1 : StringKit.toInt(PropSampleManager.Instance.getColStr(pSid, 3));
+        return type == 1 || type == 2 ? 1 : type == 5 ? getCard().getQualityId() : StringKit.toInt(PropSampleManager.Instance.getColStr(pSid, 3));
     }
 
     public string getPrizeName()
     {
-        return type == 1 ? LanguageConfigManager.Instance.getLanguage("prize_money") : PropSampleManager.Instance.getColStr(pSid, 1);
+        return type == 1 ? LanguageConfigManager.Instance.getLanguage("prize_money") : type == 2 ? LanguageConfigManager.Instance.getLanguage("prize_rmb")
+            : type == 5 ? getCard().getName() : PropSampleManager.Instance.getColStr(pSid, 1);
+    }
+
+    Card getCard()
+    {
+        return CardManagerment.Instance.createCard(pSid);
     }
 }

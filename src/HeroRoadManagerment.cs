@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The player's hero roads, from the login, each by the sid of its card. A card has a road when
+/// the hero road table (Resources/Config/heroRoad.txt) has its sid.
+/// </summary>
+public class HeroRoadManagerment : SampleConfigManager
+{
+    private List<int> roads = new List<int>();
+
+    public HeroRoadManagerment()
+    {
+        readConfig("heroRoad");
+    }
+
+    public static HeroRoadManagerment Instance
+    {
+        get { return SingleManager.Instance.getInstance<HeroRoadManagerment>(); }
+    }
+
+    /// <summary>
+    /// The login's hero roads, [card sid...].
+    /// </summary>
+    public void parse(ErlArray array)
+    {
+        foreach (ErlType sid in array.Value)
+        {
+            roads.Add(StringKit.toInt(sid.getValueString()));
+        }
+    }
+
+    /// <summary>
+    /// Opens the card's road when it has one the player lacks; true when it did.
+    /// </summary>
+    public bool activeHeroRoadIfNeed(Card card)
+    {
+        if (!isSampleSidExist(card.sid) || roads.Contains(card.sid))
+        {
+            return false;
+        }
+        roads.Add(card.sid);
+        return true;
+    }
+}
