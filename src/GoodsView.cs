@@ -80,4 +80,7 @@ public class GoodsView : MonoBase
     {
         Destroy(GetComponent<UnityEngine.BoxCollider>());
     }
+
+    // OnlineAward: where a prize's quality effect shows; the owner of the view turns it on and off.
+    public UnityEngine.GameObject qualityEffectPoint;
 }

@@ -63,6 +63,11 @@ public class LoginFPort : BaseFPort
         {
             StorageManagerment.Instance.parseEquips(equips);
         }
+        ErlArray heroRoads = message.getValue("hero_road") as ErlArray;
+        if (heroRoads != null)
+        {
+            HeroRoadManagerment.Instance.parse(heroRoads);
+        }
         if (callback != null)
         {
             callback();

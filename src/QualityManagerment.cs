@@ -30,6 +30,6 @@ public class QualityManagerment
 
     public static string qualityIDToIconSpriteName(int qualityId)
     {
-        return "iconBg_" + qualityId;
+        return "qualityIconBack" + qualityId;
     }
 }

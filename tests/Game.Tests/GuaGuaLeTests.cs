@@ -19,7 +19,7 @@ public class GuaGuaLeTests : GameTest
         Assert.Contains("noticeList\n      notice1027\n        textLabel \"Lucky Scratch: 2023-11-14 00:00 to 2023-11-20 23:59\"\n    page", shown);
         Assert.Contains("_activeTimeLabel \"Event time: 2023-11-14 00:00 to 2023-11-20 23:59\"", shown);
         Assert.Matches("_bg sprite=redBg(.|\n)*_awardsIndexLabel \"First prize\"\n            _displayContent\n              GoodsView\n"
-            + "                backGround sprite=iconBg_4\n                icon texture=texture/icon/icon_5001\n                lblCount \"x5\"", shown);
+            + "                backGround sprite=qualityIconBack4\n                icon texture=texture/icon/icon_5001\n                lblCount \"x5\"", shown);
         Assert.Matches("_bg sprite=purpleBg(.|\n)*\"Second prize\"(.|\n)*sprite=blueBg(.|\n)*\"Third prize\"", shown);
         Assert.Contains("content \"A scratch card: scratch it on the event screen\"", Run("click GoodsView", "show"));
         Assert.Contains("-> /yxzh/lottery_port/get_info sid=1027", Run("click buttonOk", "reply /yxzh/lottery_port/get_info value={3,20}", "click _enterButton"));
@@ -35,7 +35,7 @@ public class GuaGuaLeTests : GameTest
         Assert.Contains("content \"Flame Crystal x2\"", shown);
         shown = Run("click buttonOk", "reply /yxzh/lottery_port/get_awards value={2}", "click shave", "show");
         Assert.Contains("-> /yxzh/lottery_port/get_awards sid=1027", shown);
-        Assert.Contains("_descLabel \"11-15 06:13 Second prize\"\n        _logContentRoot\n          GoodsView\n            backGround sprite=iconBg_1", shown);
+        Assert.Contains("_descLabel \"11-15 06:13 Second prize\"\n        _logContentRoot\n          GoodsView\n            backGround sprite=qualityIconBack1", shown);
         shown = Run("reply /yxzh/lottery_port/buy_lotter value=ok", "click buy", "click add", "click buttonOk");
         Assert.Contains("-> /yxzh/lottery_port/buy_lotter sid=1027 num=2\n<- msg=buy_lotter value=ok\n-> /yxzh/lottery_port/get_info", shown);
     }
@@ -92,9 +92,9 @@ public class GuaGuaLeTests : GameTest
         Enter(1);
         string shown = Run("reply /yxzh/lottery_port/get_history value={{1699950000,1},{1699990000,0}}", "click history", "show");
         Assert.Contains("-> /yxzh/lottery_port/get_history sid=1027", shown);
-        Assert.Contains("_descLabel \"11-14 16:20 First prize\"\n        _logContentRoot\n          GoodsView\n            backGround sprite=iconBg_4\n"
+        Assert.Contains("_descLabel \"11-14 16:20 First prize\"\n        _logContentRoot\n          GoodsView\n            backGround sprite=qualityIconBack4\n"
             + "            icon texture=texture/icon/icon_5001", shown);
-        Assert.Contains("_descLabel \"11-15 03:26 Consolation prize\"\n        _logContentRoot\n          GoodsView\n            backGround sprite=iconBg_1\n"
+        Assert.Contains("_descLabel \"11-15 03:26 Consolation prize\"\n        _logContentRoot\n          GoodsView\n            backGround sprite=qualityIconBack1\n"
             + "            icon texture=texture/prop/money\n            lblCount \"x100\"", shown);
         Run("click CloseBtn");
         Assert.Null(UiManager.Instance.getWindow<GuaGuaLeLogWindow>());

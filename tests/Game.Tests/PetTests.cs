@@ -63,7 +63,7 @@ public class PetTests : GameTest
         Assert.Contains("cardimage texture=model/pet_41001\n    jobSprite sprite=job_1_2\n    nameLabel \"[00c0ff]Flame Fox\"\n    combatLabel \"8800\"\n"
             + "    quaLabel \"Rare\"\n    hpLabel \"1200\"\n    attLabel \"300\"\n    defLabel \"150\"\n    magLabel \"90\"\n    agiLabel \"60\"\n"
             + "    expLabel \"150/300\"\n    expBar value=0.5\n    stars\n      starList\n        star1\n        star2\n    equipItem\n"
-            + "      part1\n        icon texture=texture/equip/51001\n          backGround sprite=iconBg_2\n      part2\n      part3\n"
+            + "      part1\n        icon texture=texture/equip/51001\n          backGround sprite=qualityIconBack2\n      part2\n      part3\n"
             + "        icon texture=texture/equip/51003", shown);
         Assert.Contains("artifactIconShowItem\n      icon texture=texture/equip/51006", shown);
         Assert.Contains("skillName \"Fire Bite Lv.1\"\n      talent4\n        skillName \"\"\n        lockObj\n    heavenSkills\n"
