@@ -39,7 +39,7 @@ public static class Host
             {
                 case "reply": GameServer.SetReply(rest); break;
                 case "open": Open(words[1], words.Skip(2).ToArray()); break;
-                case "click": Click(words[1]); break;
+                case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
                 case "slide": Slide(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
                 case "show": Show(); break;
                 case "call": Call(words[1], words.Skip(2).ToArray()); break;
@@ -118,8 +118,14 @@ public static class Host
         }
     }
 
-    static void Click(string name)
+    /// <summary>A point "x,y" is where the click hit, UICamera.lastHit.point.</summary>
+    static void Click(string name, string point)
     {
+        if (point != null)
+        {
+            float[] xy = point.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+            UICamera.lastHit.point = new Vector3(xy[0], xy[1], 0);
+        }
         if (MaskWindow.isLocked)
         {
             Console.WriteLine("refused: the UI is locked");
@@ -204,6 +210,13 @@ public static class Host
             // A type with neither, e.g. a row read from a term: a new one, shown after a void call.
             made = target == null && type.GetConstructor(Type.EmptyTypes) != null;
             if (made) target = Activator.CreateInstance(type);
+            // Else a type made from one value, e.g. a notice from its sid: the first argument makes it.
+            var ctor = type.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1);
+            if (target == null && ctor != null && args.Length > 0)
+            {
+                target = ctor.Invoke(new[] { Convert(args[0], ctor.GetParameters()[0].ParameterType) });
+                args = args.Skip(1).ToArray();
+            }
         }
         for (int i = 1; i < parts.Length; i++)
         {

@@ -24,5 +24,19 @@ public static class Openers
             } },
         { "PetAttrWindow", args => UiManager.Instance.openWindow<PetAttrWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
         { "PetSkillWindow", args => UiManager.Instance.openWindow<PetSkillWindow>(win => win.init(StorageManagerment.Instance.getPet(args[0]))) },
+        // field=value ... of a Chat (e.g. channelType=3 name=Li "content=[url=prop|71001]Look[/url]"):
+        // a chat line, in a bare window that stands in for the missing chat window.
+        { "MessageCotent", args =>
+            {
+                Chat chat = new Chat();
+                foreach (string arg in args)
+                {
+                    string[] kv = arg.Split(new[] { '=' }, 2);
+                    var field = typeof(Chat).GetField(kv[0]);
+                    field.SetValue(chat, Convert.ChangeType(kv[1], field.FieldType));
+                }
+                UiManager.Instance.openWindow<WindowBase>(win => NGUITools.AddChild(win.gameObject,
+                    UnityEngine.Resources.Load("UI/MessageCotent") as UnityEngine.GameObject).GetComponent<MessageCotent>().showChat(chat));
+            } },
     };
 }

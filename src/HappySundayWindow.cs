@@ -26,20 +26,16 @@ public class HappySundayWindow : WindowBase
     public GameObject info2;
     public GameObject recharge;
 
-    private void Start()
-    {
-    }
-
     private void onReceiveInit()
     {
         Hashtable sampleList = HappySundaySampleManager.Instance.samples;
         DateTime activityData = TimeKit.getDateTime(ServerTimeKit.getSecondTime());
-        int day = (ServerTimeKit.getSecondTime() - ServerTimeKit.onlineTime)/120/24;
+        int day = (ServerTimeKit.getSecondTime() - ServerTimeKit.onlineTime)/3600/24;
         foreach (System.Collections.DictionaryEntry item in sampleList)
         {
             HappySundaySample sample = item.Value as HappySundaySample;
             // Samples only show on the weekday matching their Week value (DayOfWeek counts Sunday
-            // as 0) and once the computed day count has reached their OnlineDay.
+            // as 0) and once the days since the server opened have reached their OnlineDay.
             if (sample.Week != (int)activityData.DayOfWeek || sample.OnlineDay>day)
             {
                 continue;

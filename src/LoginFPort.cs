@@ -58,6 +58,11 @@ public class LoginFPort : BaseFPort
         {
             GuildManagerment.Instance.parseGuild(guild);
         }
+        ErlType online = message.getValue("online_time") as ErlType;
+        if (online != null)
+        {
+            ServerTimeKit.onlineTime = StringKit.toInt(online.getValueString());
+        }
         if (callback != null)
         {
             callback();

@@ -37,11 +37,17 @@ public class MessageWindow : WindowBase
     }
 
     /// <summary>
-    /// Asks the player to recharge when the RMB is short.
+    /// Asks the player to recharge when the RMB is short; OK opens the VIP window's recharge tab.
     /// </summary>
     public static void ShowRecharge(string text)
     {
-        ShowConfirm(text, null);
+        ShowConfirm(text, msg =>
+        {
+            if (msg.buttonID == 1)
+            {
+                UiManager.Instance.openDialogWindow<VipWindow>(win => win.changeChild(VipWindow.TYPE2));
+            }
+        });
     }
 
     /// <summary>

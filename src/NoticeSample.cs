@@ -4,6 +4,7 @@
 public class NoticeSample : Sample
 {
     public const int TYPE_GUAGUALE = 27;
+    public const int TYPE_HAPPY_SUNDAY = 19, TYPE_CONSUME_REBATE = 30, TYPE_LADDER_HEGEMONEY = 31;
 
     public string name;
     public int type;
@@ -21,6 +22,9 @@ public class NoticeSample : Sample
         {
             case TYPE_GUAGUALE:
                 content = new GuaGuaLeNoticeContent(fields[4]);
+                break;
+            case TYPE_CONSUME_REBATE:
+                content = new NewExchangeNoticeContent(fields[4]);
                 break;
         }
     }

@@ -26,7 +26,7 @@ public class NoticeWindow : WindowBase
         string dateFormat = Language("notice04");
         foreach (int sid in SampleConfigManager.loadRows("notice").Keys)
         {
-            Notice notice = new Notice(sid);
+            Notice notice = createNotice(sid);
             if (!notice.isValid())
             {
                 continue;
@@ -41,6 +41,21 @@ public class NoticeWindow : WindowBase
     }
 
     /// <summary>
+    /// The notice class of the row's type.
+    /// </summary>
+    private static Notice createNotice(int sid)
+    {
+        switch (NoticeSampleManager.Instance.getSampleBySid<NoticeSample>(sid).type)
+        {
+            case NoticeSample.TYPE_CONSUME_REBATE:
+                return new ConsumeRebateNotice(sid);
+            case NoticeSample.TYPE_LADDER_HEGEMONEY:
+                return new LadderHegemoneyNotice(sid);
+        }
+        return new Notice(sid);
+    }
+
+    /// <summary>
     /// Each notice type has its page; later types add theirs here.
     /// </summary>
     private void showNotice(Notice notice)
@@ -50,6 +65,10 @@ public class NoticeWindow : WindowBase
         {
             case NoticeSample.TYPE_GUAGUALE:
                 NGUITools.AddChild(page, guaGuaLeContentPrefab).GetComponent<GuaGuaLeContent>().Init(notice, this);
+                break;
+            case NoticeSample.TYPE_HAPPY_SUNDAY:
+            case NoticeSample.TYPE_CONSUME_REBATE:
+                UiManager.Instance.openWindow<HappySundayWindow>(win => win.init(notice));
                 break;
         }
         MaskWindow.UnlockUI();

@@ -143,4 +143,9 @@ public class User
         }
         return System.Math.Min(pveMax, pvePoint + (ServerTimeKit.getSecondTime() - pveTime) / pveSeconds);
     }
+
+    public int getRMB()
+    {
+        return rmb;
+    }
 }
