@@ -27,7 +27,7 @@ public static class Openers
         // <equipUid>: one of the player's equips (login key equips) on the enchant tab.
         { "IntensifyEquipWindow", args => UiManager.Instance.openWindow<IntensifyEquipWindow>(win => win.init(StorageManagerment.Instance.getEquip(args[0]))) },
         // OnlineAward: the main screen's gift button, after the info, with the current gift; the main
-        // screen is not in this client, so the button's prefab gets a bare window of its own.
+        // screen is not in this client, so the button stands in a bare window.
         { "OnlineAwardButton", args => OnlineAwardManager.Instance.getInfo(() =>
             {
                 OnlineAward gift = OnlineAwardManager.Instance.getCurOnlineAward();
@@ -36,12 +36,24 @@ public static class Openers
                     Console.WriteLine("no online gift");
                     return;
                 }
-                var go = NGUITools.AddChild(UiManager.Instance.gameObject, UnityEngine.Resources.Load("UI/OnlineAwardButton") as UnityEngine.GameObject);
-                WindowBase holder = go.AddComponent<WindowBase>();
-                UiManager.Instance.windows.Add(holder);
-                go.GetComponent<OnlineAwardButton>().init(holder, gift);
+                UiManager.Instance.openWindow<WindowBase>(win => NGUITools.AddChild(win.gameObject,
+                    UnityEngine.Resources.Load("UI/OnlineAwardButton") as UnityEngine.GameObject).GetComponent<OnlineAwardButton>().init(win, gift));
             }) },
         { "OnlineAwardWindow", args => OnlineAwardManager.Instance.getInfo(() =>
             UiManager.Instance.openWindow<OnlineAwardWindow>(win => win.init(win.parentGo))) },
+        // field=value ... of a Chat (e.g. channelType=3 name=Li "content=[url=prop|71001]Look[/url]"):
+        // a chat line, in a bare window that stands in for the missing chat window.
+        { "MessageCotent", args =>
+            {
+                Chat chat = new Chat();
+                foreach (string arg in args)
+                {
+                    string[] kv = arg.Split(new[] { '=' }, 2);
+                    var field = typeof(Chat).GetField(kv[0]);
+                    field.SetValue(chat, Convert.ChangeType(kv[1], field.FieldType));
+                }
+                UiManager.Instance.openWindow<WindowBase>(win => NGUITools.AddChild(win.gameObject,
+                    UnityEngine.Resources.Load("UI/MessageCotent") as UnityEngine.GameObject).GetComponent<MessageCotent>().showChat(chat));
+            } },
     };
 }

@@ -68,6 +68,11 @@ public class LoginFPort : BaseFPort
         {
             HeroRoadManagerment.Instance.parse(heroRoads);
         }
+        ErlType online = message.getValue("online_time") as ErlType;
+        if (online != null)
+        {
+            ServerTimeKit.onlineTime = StringKit.toInt(online.getValueString());
+        }
         if (callback != null)
         {
             callback();

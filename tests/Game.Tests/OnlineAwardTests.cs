@@ -43,15 +43,15 @@ public class OnlineAwardTests : GameTest
     public void ButtonCountsDownThenClaims()
     {
         string shown = Run(Info + "{1700000002,120,[2]}", "open OnlineAwardButton", "show");
-        Assert.Contains("lblCount \"5000\"\n      leftLabel \"\"\n    name \"Money\"\n    leftTime \"00:03:00\"", shown);
-        Assert.Equal(120, UiManager.Instance.windows[0].GetComponent<OnlineAwardButton>().good.icon.height);
+        Assert.Contains("lblCount \"5000\"\n        leftLabel \"\"\n      name \"Money\"\n      leftTime \"00:03:00\"", shown);
+        Assert.Equal(120, UiManager.Instance.windows[0].GetComponentsInChildren<OnlineAwardButton>(true)[0].good.icon.height);
         Assert.Contains("leftTime \"00:02:57\"", Run("wait 1", "show"));
         Assert.DoesNotContain("->", Run(Claim + "ok", "click OnlineAwardButton"));
-        Assert.Contains("    name \"Money\"\n    get\n", Run("wait 180", "show"));
+        Assert.Contains("      name \"Money\"\n      get\n", Run("wait 180", "show"));
         Assert.Contains("label \"Gift claimed\"", Run("click OnlineAwardButton", "show"));
         Assert.True(OnlineAwardManager.Instance.isGetAwardBySid(1));
         shown = Run("restart", Login + " hero_road=[11002]", Info + "{1700000000,2000,[1,2,3]}", Claim + "ok", "open OnlineAwardButton", "click OnlineAwardButton", "show");
-        Assert.Contains("lblCount \"\"\n      leftLabel \"\"\n      qualityEffectPoint\n    name \"Red Warrior\"", shown);
+        Assert.Contains("lblCount \"\"\n        leftLabel \"\"\n        qualityEffectPoint\n      name \"Red Warrior\"", shown);
         Assert.Contains("label \"Gift claimed: a new hero road is open\"", shown);
     }
 
