@@ -186,7 +186,7 @@ public static class Host
     /// UserManager.Instance.self: on Type.Instance where there is one, on the port for a port,
     /// else the static one.
     /// </summary>
-    static void Call(string path, string[] args)
+    static void Call(string path, string[] given)
     {
         string[] parts = path.Split('.');
         Type type = game.GetType(parts[0]) ?? game.GetType("UnityEngine." + parts[0]);
@@ -197,7 +197,7 @@ public static class Host
         }
         object target = null;
         bool made = false;
-        if (Members(type, parts[1], BindingFlags.Static).Length == 0)
+        if (Members(type, parts[1].Split('[')[0], BindingFlags.Static).Length == 0)
         {
             if (typeof(BaseFPort).IsAssignableFrom(type)) target = FPortManager.Instance.getFPort(type.Name);
             else target = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
@@ -209,8 +209,11 @@ public static class Host
         {
             Type on = target == null ? type : target.GetType();
             var flags = target == null ? BindingFlags.Static : BindingFlags.Instance;
-            MemberInfo[] members = Members(on, parts[i], flags);
+            // Only the last member takes the arguments; name[n] goes on with item n of the list it gives.
+            string[] named = parts[i].Split('[', ']');
+            MemberInfo[] members = Members(on, named[0], flags);
             bool last = i == parts.Length - 1;
+            string[] args = last ? given : new string[0];
             // The arguments fill the first parameters; the rest must be optional or callbacks.
             var method = members.OfType<MethodInfo>().FirstOrDefault(m => !m.IsGenericMethodDefinition
                 && args.Length <= m.GetParameters().Length
@@ -236,6 +239,7 @@ public static class Host
             }
             else if (members[0] is PropertyInfo property) target = property.GetValue(target);
             else if (members[0] is FieldInfo field) target = field.GetValue(target);
+            if (named.Length > 1) target = ((IList)target)[int.Parse(named[1], CultureInfo.InvariantCulture)];
             if (target == null && !last)
             {
                 Console.WriteLine(parts[i] + " is null");
@@ -255,6 +259,7 @@ public static class Host
         if (type == typeof(string)) return text;
         if (type.IsEnum) return Enum.Parse(type, text);
         if (typeof(ErlType).IsAssignableFrom(type)) return GameServer.Parse(text);
+        if (type == typeof(skill.model.Skill)) return SkillManagerment.Instance.createSkill(int.Parse(text, CultureInfo.InvariantCulture));
         if (type == typeof(int[])) return text.Split(',').Select(s => int.Parse(s, CultureInfo.InvariantCulture)).ToArray();
         if (typeof(Delegate).IsAssignableFrom(type)) return Printer(type, text);
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);

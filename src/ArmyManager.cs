@@ -15,7 +15,7 @@ public class ArmyManager
     }
 
     /// <summary>
-    /// Reads the login's army term: {active army id, {army id, ...}}.
+    /// Reads the login's army term: {active army id, {army, ...}}, an army its id or {id, {card sid, ...}}.
     /// </summary>
     public void parse(ErlArray array)
     {
@@ -23,6 +23,12 @@ public class ArmyManager
         armies.Clear();
         foreach (ErlType id in (array.Value[1] as ErlArray).Value)
         {
+            ErlArray withCards = id as ErlArray;
+            if (withCards != null)
+            {
+                armies.Add(new Army { armyid = StringKit.toInt(withCards.Value[0].getValueString()), cards = CardManagerment.Instance.createCards(withCards.Value[1] as ErlArray) });
+                continue;
+            }
             armies.Add(new Army { armyid = StringKit.toInt(id.getValueString()) });
         }
     }
@@ -41,5 +47,14 @@ public class ArmyManager
     public Army getActiveArmy()
     {
         return armies.Find(a => a.armyid == activeId);
+    }
+
+    /// <summary>
+    /// The army the player fights with: the active one, after checkFormation.
+    /// </summary>
+    public Army getArmy()
+    {
+        checkFormation();
+        return getActiveArmy();
     }
 }

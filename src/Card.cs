@@ -24,4 +24,20 @@ public class Card
     {
         return CardSampleManager.Instance.getColStr(sid, 3);
     }
+
+    /// <summary>
+    /// 1 power, 2 magic, 3 agile, 5 assist, 6 counter-attack.
+    /// </summary>
+    public int getJob()
+    {
+        return StringKit.toInt(CardArcheSampleManager.Instance.getColStr(sid, 1));
+    }
+
+    /// <summary>
+    /// +1 god, -1 devil, 0 neither.
+    /// </summary>
+    public int getArcheCamp()
+    {
+        return StringKit.toInt(CardArcheSampleManager.Instance.getColStr(sid, 2));
+    }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 public class CardManagerment
 {
     public static CardManagerment Instance
@@ -8,5 +10,19 @@ public class CardManagerment
     public Card createCard(int sid)
     {
         return new Card(sid);
+    }
+
+    /// <summary>
+    /// A team's cards by slot from {card sid, ...}; null for an empty slot (sid 0).
+    /// </summary>
+    public List<Card> createCards(ErlArray sids)
+    {
+        List<Card> cards = new List<Card>();
+        foreach (ErlType sid in sids.Value)
+        {
+            int cardSid = StringKit.toInt(sid.getValueString());
+            cards.Add(cardSid == 0 ? null : createCard(cardSid));
+        }
+        return cards;
     }
 }

@@ -68,6 +68,11 @@ public class LoginFPort : BaseFPort
         {
             HeroRoadManagerment.Instance.parse(heroRoads);
         }
+        ErlArray godVsDevil = message.getValue("god_vs_devil") as ErlArray;
+        if (godVsDevil != null)
+        {
+            GodVsDevilManagement.Instance.parse(godVsDevil);
+        }
         if (callback != null)
         {
             callback();

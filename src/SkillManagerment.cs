@@ -38,4 +38,12 @@ public class SkillManagerment : SampleConfigManager
         }
         return skill;
     }
+
+    /// <summary>
+    /// A skill at the level its exp reaches on the exp table row that its skill row names (column 5).
+    /// </summary>
+    public Skill createSkill(int sid, int exp, int type)
+    {
+        return createSkillBylevel(sid, EXPSampleManager.Instance.getLevel(StringKit.toInt(getColStr(sid, 5)), exp), type);
+    }
 }
