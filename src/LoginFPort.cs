@@ -73,6 +73,11 @@ public class LoginFPort : BaseFPort
         {
             ServerTimeKit.onlineTime = StringKit.toInt(online.getValueString());
         }
+        ErlArray godVsDevil = message.getValue("god_vs_devil") as ErlArray;
+        if (godVsDevil != null)
+        {
+            GodVsDevilManagement.Instance.parse(godVsDevil);
+        }
         if (callback != null)
         {
             callback();
