@@ -55,5 +55,8 @@ public static class Openers
                 UiManager.Instance.openWindow<WindowBase>(win => NGUITools.AddChild(win.gameObject,
                     UnityEngine.Resources.Load("UI/MessageCotent") as UnityEngine.GameObject).GetComponent<MessageCotent>().showChat(chat));
             } },
+        // Camp: the legion hall's donate list, in a bare window that stands in for the missing legion hall window.
+        { "CampLegionHallContent", args => UiManager.Instance.openWindow<WindowBase>(win => NGUITools.AddChild(win.gameObject,
+            UnityEngine.Resources.Load("UI/CampLegionHallContent") as UnityEngine.GameObject)) },
     };
 }

@@ -73,6 +73,16 @@ public class LoginFPort : BaseFPort
         {
             ServerTimeKit.onlineTime = StringKit.toInt(online.getValueString());
         }
+        ErlArray campDonate = message.getValue("camp_donate") as ErlArray;
+        if (campDonate != null)
+        {
+            CampManagerment.Instance.parseDonate(campDonate);
+        }
+        ErlType campExploit = message.getValue("camp_exploit") as ErlType;
+        if (campExploit != null)
+        {
+            CampManagerment.Instance.exploit = StringKit.toInt(campExploit.getValueString());
+        }
         if (callback != null)
         {
             callback();

@@ -41,6 +41,8 @@ public class PrizeSample
 
     public string getPrizeName()
     {
+        // Camp: the legion elite value (type 75) is named by its word.
+        if (type == 75) return LanguageConfigManager.Instance.getLanguage("prize_exploit");
         return type == 1 ? LanguageConfigManager.Instance.getLanguage("prize_money") : type == 2 ? LanguageConfigManager.Instance.getLanguage("prize_rmb")
             : type == 5 ? getCard().getName() : PropSampleManager.Instance.getColStr(pSid, 1);
     }
