@@ -78,6 +78,16 @@ public class LoginFPort : BaseFPort
         {
             GodVsDevilManagement.Instance.parse(godVsDevil);
         }
+        ErlArray campDonate = message.getValue("camp_donate") as ErlArray;
+        if (campDonate != null)
+        {
+            CampManagerment.Instance.parseDonate(campDonate);
+        }
+        ErlType campExploit = message.getValue("camp_exploit") as ErlType;
+        if (campExploit != null)
+        {
+            CampManagerment.Instance.exploit = StringKit.toInt(campExploit.getValueString());
+        }
         if (callback != null)
         {
             callback();
