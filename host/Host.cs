@@ -257,6 +257,7 @@ public static class Host
         if (typeof(ErlType).IsAssignableFrom(type)) return GameServer.Parse(text);
         if (type == typeof(int[])) return text.Split(',').Select(s => int.Parse(s, CultureInfo.InvariantCulture)).ToArray();
         if (typeof(Delegate).IsAssignableFrom(type)) return Printer(type, text);
+        if (type.GetConstructor(new[] { typeof(int) }) != null) return Activator.CreateInstance(type, int.Parse(text)); // e.g. a Card from its sid
         return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 

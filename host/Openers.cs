@@ -43,5 +43,20 @@ public static class Openers
             }) },
         { "OnlineAwardWindow", args => OnlineAwardManager.Instance.getInfo(() =>
             UiManager.Instance.openWindow<OnlineAwardWindow>(win => win.init(win.parentGo))) },
+        // CardIntimacy, <card sid>: after the affinity info, that card's affinity; closing prints the close callback.
+        { "CardIntimacyInhertWindow", args => intimacy(args, ci =>
+            UiManager.Instance.openWindow<CardIntimacyInhertWindow>(win => win.initWindow(ci, () => Console.WriteLine("closeCallback received")))) },
+        { "CardIntimacySkillViewWindow", args => intimacy(args, ci =>
+            UiManager.Instance.openWindow<CardIntimacySkillViewWindow>(win => win.initWindow(ci, CardIntimacyConfigManager.Instance.getSample(ci.sid)))) },
     };
+
+    static void intimacy(string[] args, Action<CardIntimacy> open)
+    {
+        FPortManager.Instance.getFPort<CardIntimacyGetInfoFPort>().getInfo(() =>
+        {
+            CardIntimacy ci = CardIntimacyManager.Instance.getCardintimacyBySid(int.Parse(args[0]));
+            if (ci == null) Console.WriteLine("no affinity for " + args[0]);
+            else open(ci);
+        });
+    }
 }

@@ -24,4 +24,20 @@ public class Card
     {
         return CardSampleManager.Instance.getColStr(sid, 3);
     }
+
+    // CardIntimacy: columns 4 (1 when awakened), 5 (the card it evolves into) and 6 (CardSample).
+    public bool isAwaken()
+    {
+        return CardSampleManager.Instance.getColStr(sid, 4) == "1";
+    }
+
+    public int getEvolveNextSid()
+    {
+        return StringKit.toInt(CardSampleManager.Instance.getColStr(sid, 5));
+    }
+
+    public CardSample getRoleSampleBySid()
+    {
+        return CardSampleManager.Instance.getSampleBySid<CardSample>(sid);
+    }
 }

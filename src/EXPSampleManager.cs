@@ -35,4 +35,13 @@ public class EXPSampleManager : SampleConfigManager
         int[] starts = StringKit.toArrayInt(getColStr(sid, 1));
         return starts[System.Math.Min(level, starts.Length) - 1];
     }
+
+    /// <summary>
+    /// The total exp at which the last level starts: more counts for nothing.
+    /// </summary>
+    public long getMaxExp(int sid)
+    {
+        int[] starts = StringKit.toArrayInt(getColStr(sid, 1));
+        return starts[starts.Length - 1];
+    }
 }

@@ -50,4 +50,16 @@ public class EffectManager
         }
         return prefab;
     }
+
+    /// <summary>
+    /// Loads each effect, then calls back once.
+    /// </summary>
+    public void CacheEffect(string[] paths, CallBack callback)
+    {
+        foreach (string path in paths)
+        {
+            load(path);
+        }
+        callback();
+    }
 }

@@ -41,4 +41,38 @@ public class HeroRoadManagerment : SampleConfigManager
         roads.Add(card.sid);
         return true;
     }
+
+    // CardIntimacy: conquered missions per road, from the login (key hero_road_conquest, [{card sid, count}...]).
+    private Dictionary<int, int> conquests = new Dictionary<int, int>();
+
+    public void parseConquest(ErlArray array)
+    {
+        foreach (ErlArray road in array.Value)
+        {
+            conquests[StringKit.toInt(road.Value[0].getValueString())] = StringKit.toInt(road.Value[1].getValueString());
+        }
+    }
+
+    public bool isHaveBySid(int sid)
+    {
+        return roads.Contains(sid);
+    }
+
+    /// <summary>
+    /// Each held road by its card sid, with its conquered missions (none unless the login gave them).
+    /// </summary>
+    public Dictionary<int, HeroRoad> map
+    {
+        get
+        {
+            Dictionary<int, HeroRoad> held = new Dictionary<int, HeroRoad>();
+            foreach (int sid in roads)
+            {
+                int count;
+                conquests.TryGetValue(sid, out count);
+                held[sid] = new HeroRoad(sid, count);
+            }
+            return held;
+        }
+    }
 }

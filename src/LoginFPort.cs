@@ -68,6 +68,16 @@ public class LoginFPort : BaseFPort
         {
             HeroRoadManagerment.Instance.parse(heroRoads);
         }
+        ErlArray pictures = message.getValue("picture") as ErlArray;
+        if (pictures != null)
+        {
+            PictureManagerment.Instance.parse(pictures);
+        }
+        ErlArray conquests = message.getValue("hero_road_conquest") as ErlArray;
+        if (conquests != null)
+        {
+            HeroRoadManagerment.Instance.parseConquest(conquests);
+        }
         if (callback != null)
         {
             callback();

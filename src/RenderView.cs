@@ -19,4 +19,18 @@ public class RenderView : MonoBase
         dragItem.target = model.transform;
         texture.mainTexture = Resources.Load<Texture>(path);
     }
+
+    /// <summary>
+    /// The card's model, shown in the texture.
+    /// </summary>
+    public void initCard(Card card, UITexture texture)
+    {
+        if (model != null)
+        {
+            Destroy(model);
+        }
+        string path = "model/card_" + card.sid;
+        model = NGUITools.AddChild(gameObject, Resources.Load(path) as GameObject);
+        texture.mainTexture = Resources.Load<Texture>(path);
+    }
 }

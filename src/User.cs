@@ -143,4 +143,10 @@ public class User
         }
         return System.Math.Min(pveMax, pvePoint + (ServerTimeKit.getSecondTime() - pveTime) / pveSeconds);
     }
+
+    // CardIntimacy
+    public int getRMB()
+    {
+        return rmb;
+    }
 }
