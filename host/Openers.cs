@@ -58,5 +58,20 @@ public static class Openers
         // Camp: the legion hall's donate list, in a bare window that stands in for the missing legion hall window.
         { "CampLegionHallContent", args => UiManager.Instance.openWindow<WindowBase>(win => NGUITools.AddChild(win.gameObject,
             UnityEngine.Resources.Load("UI/CampLegionHallContent") as UnityEngine.GameObject)) },
+        // CardIntimacy, <card sid>: after the affinity info, that card's affinity; closing prints the close callback.
+        { "CardIntimacyInhertWindow", args => intimacy(args, ci =>
+            UiManager.Instance.openWindow<CardIntimacyInhertWindow>(win => win.initWindow(ci, () => Console.WriteLine("closeCallback received")))) },
+        { "CardIntimacySkillViewWindow", args => intimacy(args, ci =>
+            UiManager.Instance.openWindow<CardIntimacySkillViewWindow>(win => win.initWindow(ci, CardIntimacyConfigManager.Instance.getSample(ci.sid)))) },
     };
+
+    static void intimacy(string[] args, Action<CardIntimacy> open)
+    {
+        FPortManager.Instance.getFPort<CardIntimacyGetInfoFPort>().getInfo(() =>
+        {
+            CardIntimacy ci = CardIntimacyManager.Instance.getCardintimacyBySid(int.Parse(args[0]));
+            if (ci == null) Console.WriteLine("no affinity for " + args[0]);
+            else open(ci);
+        });
+    }
 }

@@ -88,6 +88,16 @@ public class LoginFPort : BaseFPort
         {
             CampManagerment.Instance.exploit = StringKit.toInt(campExploit.getValueString());
         }
+        ErlArray pictures = message.getValue("picture") as ErlArray;
+        if (pictures != null)
+        {
+            PictureManagerment.Instance.parse(pictures);
+        }
+        ErlArray conquests = message.getValue("hero_road_conquest") as ErlArray;
+        if (conquests != null)
+        {
+            HeroRoadManagerment.Instance.parseConquest(conquests);
+        }
         if (callback != null)
         {
             callback();
