@@ -43,5 +43,8 @@ public static class Openers
             }) },
         { "OnlineAwardWindow", args => OnlineAwardManager.Instance.getInfo(() =>
             UiManager.Instance.openWindow<OnlineAwardWindow>(win => win.init(win.parentGo))) },
+        // [group]: a group's bracket, 5 the finals; by default the player's preliminary group.
+        { "DreamlandWindow", args => UiManager.Instance.openWindow<DreamlandWindow>(win =>
+            win.init(args.Length > 0 ? int.Parse(args[0]) : DreamlandManager.Instance.getMassInfo().yuXuanGroup)) },
     };
 }

@@ -24,4 +24,15 @@ public class Card
     {
         return CardSampleManager.Instance.getColStr(sid, 3);
     }
+
+    // Dreamland: a card as another player shows it.
+    public int dressSid;
+    public int evoLevel;
+    public int surLevel;
+    public Skin skin;
+
+    public void setSkin(Skin skin)
+    {
+        this.skin = skin;
+    }
 }

@@ -9,4 +9,14 @@ public class CardManagerment
     {
         return new Card(sid);
     }
+
+    // Dreamland: with its dress, evolution and surpass levels.
+    public Card createCard(int sid, int dressSid, int evoLevel, int surLevel)
+    {
+        Card card = createCard(sid);
+        card.dressSid = dressSid;
+        card.evoLevel = evoLevel;
+        card.surLevel = surLevel;
+        return card;
+    }
 }

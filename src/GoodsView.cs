@@ -83,4 +83,18 @@ public class GoodsView : MonoBase
 
     // OnlineAward: where a prize's quality effect shows; the owner of the view turns it on and off.
     public UnityEngine.GameObject qualityEffectPoint;
+
+    // Dreamland: a shop's goods, as what it sells; clean empties the view before it is filled again.
+    public void init(Goods goods)
+    {
+        init(goods.getPrize());
+    }
+
+    public void clean()
+    {
+        icon.mainTexture = null;
+        backGround.spriteName = null;
+        lblCount.text = string.Empty;
+        lblCount.gameObject.SetActive(true);
+    }
 }

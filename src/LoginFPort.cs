@@ -68,6 +68,11 @@ public class LoginFPort : BaseFPort
         {
             HeroRoadManagerment.Instance.parse(heroRoads);
         }
+        ErlArray dreamland = message.getValue("dreamland") as ErlArray;
+        if (dreamland != null)
+        {
+            DreamlandManager.Instance.parseMassInfo(dreamland);
+        }
         if (callback != null)
         {
             callback();

@@ -19,4 +19,18 @@ public class RenderView : MonoBase
         dragItem.target = model.transform;
         texture.mainTexture = Resources.Load<Texture>(path);
     }
+
+    /// <summary>
+    /// Dreamland: a card's model, its skin's when one is put on, else its dress's.
+    /// </summary>
+    public void init(Card card, UITexture texture)
+    {
+        if (model != null)
+        {
+            Destroy(model);
+        }
+        string path = card.skin != null && card.skin.isPutOn ? "model/skin_" + card.skin.sid : card.dressSid > 0 ? "model/dress_" + card.dressSid : "model/card_" + card.sid;
+        model = NGUITools.AddChild(gameObject, Resources.Load(path) as GameObject);
+        texture.mainTexture = Resources.Load<Texture>(path);
+    }
 }

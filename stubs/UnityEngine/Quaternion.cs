@@ -15,6 +15,11 @@ namespace UnityEngine
             return new Quaternion { eulerAngles = new Vector3(x, y, z) };
         }
 
+        public static Quaternion Euler(Vector3 euler)
+        {
+            return new Quaternion { eulerAngles = euler };
+        }
+
         public override string ToString()
         {
             return eulerAngles.ToString();

@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// A count picker: the count between min and max by step, and its total price. OK hands the count
+/// back in msgNum with GAMEBOX_MSG_EVENT_ONE, close the cancel event; msg.type is the caller's kind.
+/// </summary>
+public class BuyWindow : WindowBase
+{
+    public UILabel numLabel;
+    public UILabel priceLabel;
+    private object item;
+    private int max;
+    private int min;
+    private int step;
+    private CallBackMsg callback;
+    private MessageHandle msg = new MessageHandle();
+
+    public void init(object item, int max, int min, int now, int step, int kind, CallBackMsg callback)
+    {
+        this.item = item;
+        this.max = max;
+        this.min = min;
+        this.step = step;
+        this.callback = callback;
+        msg.type = kind;
+        setNum(now);
+    }
+
+    private void setNum(int num)
+    {
+        msg.msgNum = Mathf.Clamp(num, min, max);
+        numLabel.text = msg.msgNum.ToString();
+        priceLabel.text = getPrice(msg.msgNum).ToString();
+    }
+
+    /// <summary>
+    /// The total of that many: a goods costs its price each.
+    /// </summary>
+    private int getPrice(int num)
+    {
+        return (item as Goods).getCostPrice() * num;
+    }
+
+    protected override void begin()
+    {
+        base.begin();
+        MaskWindow.UnlockUI();
+    }
+
+    public override void buttonEventBase(GameObject gameObj)
+    {
+        if (gameObj.name == "add" || gameObj.name == "reduce")
+        {
+            setNum(msg.msgNum + (gameObj.name == "add" ? step : -step));
+            MaskWindow.UnlockUI();
+            return;
+        }
+        msg.msgEvent = gameObj.name == "buttonOk" ? MessageHandle.GAMEBOX_MSG_EVENT_ONE : msg_event.dialogCancel;
+        finishWindow();
+        callback(msg);
+    }
+}
