@@ -63,6 +63,9 @@ public static class Openers
             UiManager.Instance.openWindow<CardIntimacyInhertWindow>(win => win.initWindow(ci, () => Console.WriteLine("closeCallback received")))) },
         { "CardIntimacySkillViewWindow", args => intimacy(args, ci =>
             UiManager.Instance.openWindow<CardIntimacySkillViewWindow>(win => win.initWindow(ci, CardIntimacyConfigManager.Instance.getSample(ci.sid)))) },
+        // [group]: a group's bracket, 5 the finals; by default the player's preliminary group.
+        { "DreamlandWindow", args => UiManager.Instance.openWindow<DreamlandWindow>(win =>
+            win.init(args.Length > 0 ? int.Parse(args[0]) : DreamlandManager.Instance.getMassInfo().yuXuanGroup)) },
     };
 
     static void intimacy(string[] args, Action<CardIntimacy> open)

@@ -56,4 +56,15 @@ public class Card
     {
         return CardSampleManager.Instance.getSampleBySid<CardSample>(sid);
     }
+
+    // Dreamland: a card as another player shows it.
+    public int dressSid;
+    public int evoLevel;
+    public int surLevel;
+    public Skin skin;
+
+    public void setSkin(Skin skin)
+    {
+        this.skin = skin;
+    }
 }

@@ -19,7 +19,7 @@ public class CardIntimacyInheritRoleView : MonoBase
             renderView = NGUITools.AddChild(window.gameObject, renderViewPrefab).GetComponent<RenderView>();
             renderView.transform.localPosition = pos;
         }
-        renderView.initCard(ci.Card, texture);
+        renderView.init(ci.Card, texture);
         label.text = Language("cardIntimacyCard", ci.Card.getName(), ci.Level, ci.exp);
     }
 }

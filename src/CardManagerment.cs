@@ -25,4 +25,14 @@ public class CardManagerment
         }
         return cards;
     }
+
+    // Dreamland: with its dress, evolution and surpass levels.
+    public Card createCard(int sid, int dressSid, int evoLevel, int surLevel)
+    {
+        Card card = createCard(sid);
+        card.dressSid = dressSid;
+        card.evoLevel = evoLevel;
+        card.surLevel = surLevel;
+        return card;
+    }
 }

@@ -98,6 +98,11 @@ public class LoginFPort : BaseFPort
         {
             HeroRoadManagerment.Instance.parseConquest(conquests);
         }
+        ErlArray dreamland = message.getValue("dreamland") as ErlArray;
+        if (dreamland != null)
+        {
+            DreamlandManager.Instance.parseMassInfo(dreamland);
+        }
         if (callback != null)
         {
             callback();

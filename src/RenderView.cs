@@ -21,15 +21,15 @@ public class RenderView : MonoBase
     }
 
     /// <summary>
-    /// The card's model, shown in the texture.
+    /// A card's model, its skin's when one is put on, else its dress's.
     /// </summary>
-    public void initCard(Card card, UITexture texture)
+    public void init(Card card, UITexture texture)
     {
         if (model != null)
         {
             Destroy(model);
         }
-        string path = "model/card_" + card.sid;
+        string path = card.skin != null && card.skin.isPutOn ? "model/skin_" + card.skin.sid : card.dressSid > 0 ? "model/dress_" + card.dressSid : "model/card_" + card.sid;
         model = NGUITools.AddChild(gameObject, Resources.Load(path) as GameObject);
         texture.mainTexture = Resources.Load<Texture>(path);
     }
