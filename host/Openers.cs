@@ -66,6 +66,9 @@ public static class Openers
         // [group]: a group's bracket, 5 the finals; by default the player's preliminary group.
         { "DreamlandWindow", args => UiManager.Instance.openWindow<DreamlandWindow>(win =>
             win.init(args.Length > 0 ? int.Parse(args[0]) : DreamlandManager.Instance.getMassInfo().yuXuanGroup)) },
+        // SwordConvention: the exchange shop with a close callback, which the entry page does not give.
+        { "SwordConventionShopWindow", args => UiManager.Instance.openWindow<SwordConventionShopWindow>(win =>
+            win.Init(() => Console.WriteLine("onFinishWindow received"))) },
     };
 
     static void intimacy(string[] args, Action<CardIntimacy> open)

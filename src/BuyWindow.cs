@@ -34,10 +34,11 @@ public class BuyWindow : WindowBase
     }
 
     /// <summary>
-    /// The total of that many: a goods costs its price each.
+    /// The total of that many: a goods costs its price each, an exchange its first cost.
     /// </summary>
     private int getPrice(int num)
     {
+        if (item is Exchange) return (item as Exchange).getExchangeSample().conditions[0][0].num * num;
         return (item as Goods).getCostPrice() * num;
     }
 

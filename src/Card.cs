@@ -67,4 +67,18 @@ public class Card
     {
         this.skin = skin;
     }
+
+    // SwordConvention: a lineup's card at its level and stars.
+    public int level;
+    public int starLevel;
+
+    public void setLevel(int level)
+    {
+        this.level = level;
+    }
+
+    public void updateStars(int stars)
+    {
+        starLevel = stars;
+    }
 }

@@ -35,4 +35,12 @@ public class CardManagerment
         card.surLevel = surLevel;
         return card;
     }
+
+    // SwordConvention: with its surpass level only.
+    public Card createCard(int sid, int surLevel)
+    {
+        Card card = createCard(sid);
+        card.surLevel = surLevel;
+        return card;
+    }
 }

@@ -103,6 +103,12 @@ public class LoginFPort : BaseFPort
         {
             DreamlandManager.Instance.parseMassInfo(dreamland);
         }
+        // SwordConvention: how many of each exchange were used.
+        ErlArray exchange = message.getValue("exchange") as ErlArray;
+        if (exchange != null)
+        {
+            ExchangeManagerment.Instance.parse(exchange);
+        }
         if (callback != null)
         {
             callback();

@@ -10,6 +10,7 @@ public class NoticeWindow : WindowBase
     public GameObject noticeButtonPrefab;
     public GameObject page;
     public GameObject guaGuaLeContentPrefab;
+    public GameObject swordConventionContentPrefab;
 
     protected override void begin()
     {
@@ -69,6 +70,9 @@ public class NoticeWindow : WindowBase
             case NoticeSample.TYPE_HAPPY_SUNDAY:
             case NoticeSample.TYPE_CONSUME_REBATE:
                 UiManager.Instance.openWindow<HappySundayWindow>(win => win.init(notice));
+                break;
+            case NoticeSample.TYPE_SWORD_CONVENTION:
+                NGUITools.AddChild(page, swordConventionContentPrefab).GetComponent<SwordConventionContent>().Init(this);
                 break;
         }
         MaskWindow.UnlockUI();
