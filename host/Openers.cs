@@ -66,6 +66,13 @@ public static class Openers
         // [group]: a group's bracket, 5 the finals; by default the player's preliminary group.
         { "DreamlandWindow", args => UiManager.Instance.openWindow<DreamlandWindow>(win =>
             win.init(args.Length > 0 ? int.Parse(args[0]) : DreamlandManager.Instance.getMassInfo().yuXuanGroup)) },
+        // FormationSoul: the reset window empty, or for one of the player's spirits (as from its detail);
+        // the detail for a spirit uid, or for another player's spirit as a term {uid,sid,level,evo,state,bonds,[attrs]}.
+        { "FormationSoulReturnWindow", args => UiManager.Instance.openWindow<FormationSoulReturnWindow>(win => win.initWindow(
+            args.Length > 0 ? StorageManagerment.Instance.getFormationSoulByUid(args[0]) : null,
+            args.Length > 0 ? FormationSoulReturnWindow.ComeFrom.Detail : FormationSoulReturnWindow.ComeFrom.Normal)) },
+        { "FormationSoulShowWindow", args => UiManager.Instance.openWindow<FormationSoulShowWindow>(win => win.initWindow(args[0].StartsWith("{")
+            ? new FormationSoul(GameServer.Parse(args[0]) as ErlArray) : StorageManagerment.Instance.getFormationSoulByUid(args[0]))) },
     };
 
     static void intimacy(string[] args, Action<CardIntimacy> open)

@@ -20,4 +20,12 @@ public class AttrEffect
         }
         return result;
     }
+
+    /// <summary>
+    /// FormationSoul: the value as shown; a rate type (named ...Per) in percent.
+    /// </summary>
+    public string valueToStirng()
+    {
+        return type.EndsWith("Per") ? value + "%" : value.ToString();
+    }
 }

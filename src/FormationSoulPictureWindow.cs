@@ -85,6 +85,7 @@ public class FormationSoulPictureWindow : WindowBase
     public override void tapButtonEventBase(GameObject gameObj, bool enable)
     {
         base.tapButtonEventBase(gameObj, enable);
+        MaskWindow.UnlockUI();
 
         if (gameObj.name.Equals("btnTwo") && enable)
         {

@@ -152,6 +152,11 @@ public class FormationSoulShowWindow : WindowBase
             }
         }
     }
+
+    public override void tapButtonEventBase(GameObject gameObj, bool enable)
+    {
+        MaskWindow.UnlockUI();
+    }
     #endregion 事件
 
     /// <summary>

@@ -76,4 +76,12 @@ public class Goods
     {
         return isShowInMytical;
     }
+
+    // FormationSoul: the prize types of money, RMB and props
+    public enum TYPE
+    {
+        COIN = 1,
+        GEM = 2,
+        PROP = 3,
+    }
 }

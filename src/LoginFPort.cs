@@ -103,6 +103,17 @@ public class LoginFPort : BaseFPort
         {
             DreamlandManager.Instance.parseMassInfo(dreamland);
         }
+        // FormationSoul: the player's spirits, and the sids of those placed in the formation
+        ErlArray formationSouls = message.getValue("formation_souls") as ErlArray;
+        if (formationSouls != null)
+        {
+            StorageManagerment.Instance.parseFormationSouls(formationSouls);
+        }
+        ErlArray soulPositions = message.getValue("formation_soul_position") as ErlArray;
+        if (soulPositions != null)
+        {
+            FormationSoulManagerment.Instance.parsePositions(soulPositions);
+        }
         if (callback != null)
         {
             callback();

@@ -9,4 +9,13 @@ public class Prop
     {
         this.sid = sid;
     }
+
+    /// <summary>
+    /// FormationSoul: the number that names its icon, the last part of the table's icon path.
+    /// </summary>
+    public string getIconId()
+    {
+        string path = PropSampleManager.Instance.getColStr(sid, 2);
+        return path.Substring(path.LastIndexOf('/') + 1);
+    }
 }

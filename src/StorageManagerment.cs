@@ -71,4 +71,25 @@ public class StorageManagerment
     {
         return equips.Find(equip => equip.uid == uid);
     }
+
+    // FormationSoul: the player's spirits, login key formation_souls
+    public List<FormationSoul> formationSouls = new List<FormationSoul>();
+
+    public void parseFormationSouls(ErlArray array)
+    {
+        foreach (ErlType item in array.Value)
+        {
+            formationSouls.Add(new FormationSoul(item as ErlArray));
+        }
+    }
+
+    public FormationSoul getFormationSoulByUid(string uid)
+    {
+        return formationSouls.Find(soul => soul.uid == uid);
+    }
+
+    public System.Collections.ArrayList getCanReturnFormationSouls()
+    {
+        return new System.Collections.ArrayList(formationSouls.FindAll(soul => soul.isCanReturn()));
+    }
 }

@@ -19,4 +19,9 @@ public static class NGUITools
     {
         return go != null && go.activeInHierarchy;
     }
+
+    public static bool GetActive(Behaviour mb)
+    {
+        return mb != null && mb.enabled && mb.gameObject.activeInHierarchy;
+    }
 }

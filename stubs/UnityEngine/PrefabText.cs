@@ -1,9 +1,10 @@
 // Part of the engine stand-in: builds a prefab from its text form (see the README).
 // One object a line, two spaces of indent a level: "name: Component ... field=value ...";
 // a leading '-' starts the object inactive; "name: @UI/Other" copies another prefab there.
-// A reference field set as field=name gets the object of that name. Reference fields that no
-// field= sets are bound by name: the object named like the field, first
-// below the component's own object, then in the whole prefab; an array gets that object's children.
+// A reference field set as field=name gets the object of that name (a list or array field,
+// field=a,b, those objects). Reference fields that no field= sets are bound by name: the object
+// named like the field, first below the component's own object, then in the whole prefab; an
+// array gets that object's children.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -95,6 +96,14 @@ namespace UnityEngine
             foreach (Component c in go.components)
             {
                 FieldInfo f = c.GetType().GetField(key, BindingFlags.Instance | BindingFlags.Public);
+                Type element = f == null ? null : f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.IsGenericType ? f.FieldType.GetGenericArguments()[0] : null;
+                if (element != null && IsReference(element))
+                {
+                    var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
+                    foreach (string n in value.Split(',')) list.Add(Pick(Find(n, root, root, element == typeof(GameObject) ? null : element), element));
+                    f.SetValue(c, f.FieldType.IsArray ? list.GetType().GetMethod("ToArray").Invoke(list, null) : list);
+                    return (c, key);
+                }
                 if (f != null)
                 {
                     f.SetValue(c, IsReference(f.FieldType) && !value.StartsWith("@")
