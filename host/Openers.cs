@@ -69,6 +69,13 @@ public static class Openers
         // SwordConvention: the exchange shop with a close callback, which the entry page does not give.
         { "SwordConventionShopWindow", args => UiManager.Instance.openWindow<SwordConventionShopWindow>(win =>
             win.Init(() => Console.WriteLine("onFinishWindow received"))) },
+        // FormationSoul: the reset window empty, or for one of the player's spirits (as from its detail);
+        // the detail for a spirit uid, or for another player's spirit as a term {uid,sid,level,evo,state,bonds,[attrs]}.
+        { "FormationSoulReturnWindow", args => UiManager.Instance.openWindow<FormationSoulReturnWindow>(win => win.initWindow(
+            args.Length > 0 ? StorageManagerment.Instance.getFormationSoulByUid(args[0]) : null,
+            args.Length > 0 ? FormationSoulReturnWindow.ComeFrom.Detail : FormationSoulReturnWindow.ComeFrom.Normal)) },
+        { "FormationSoulShowWindow", args => UiManager.Instance.openWindow<FormationSoulShowWindow>(win => win.initWindow(args[0].StartsWith("{")
+            ? new FormationSoul(GameServer.Parse(args[0]) as ErlArray) : StorageManagerment.Instance.getFormationSoulByUid(args[0]))) },
     };
 
     static void intimacy(string[] args, Action<CardIntimacy> open)
