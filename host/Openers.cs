@@ -66,6 +66,12 @@ public static class Openers
         // [group]: a group's bracket, 5 the finals; by default the player's preliminary group.
         { "DreamlandWindow", args => UiManager.Instance.openWindow<DreamlandWindow>(win =>
             win.init(args.Length > 0 ? int.Parse(args[0]) : DreamlandManager.Instance.getMassInfo().yuXuanGroup)) },
+        // TeamFB, <mission sid>: the team dungeon's lobby, for that mission.
+        { "TeamFBTeamWindow", args =>
+            {
+                TeamFBConfigManager.Instance.currentMission = TeamFBConfigManager.Instance.getMissionBySid(int.Parse(args[0]));
+                UiManager.Instance.openWindow<TeamFBTeamWindow>();
+            } },
     };
 
     static void intimacy(string[] args, Action<CardIntimacy> open)

@@ -24,6 +24,7 @@ public class BuyWindow : WindowBase
         this.callback = callback;
         msg.type = kind;
         setNum(now);
+        showStruct(item as BuyStruct);
     }
 
     private void setNum(int num)
@@ -38,6 +39,7 @@ public class BuyWindow : WindowBase
     /// </summary>
     private int getPrice(int num)
     {
+        if (item is BuyStruct) return (item as BuyStruct).getPrice(num);
         return (item as Goods).getCostPrice() * num;
     }
 
@@ -58,5 +60,40 @@ public class BuyWindow : WindowBase
         msg.msgEvent = gameObj.name == "buttonOk" ? MessageHandle.GAMEBOX_MSG_EVENT_ONE : msg_event.dialogCancel;
         finishWindow();
         callback(msg);
+    }
+
+    // TeamFB: a count of something that is no goods: its icon, the unit it is paid in (a prize
+    // type, TYPE2 RMB) and the price of each one in turn.
+    public UITexture icon;
+    public UITexture unitIcon;
+
+    public class BuyStruct
+    {
+        public const int TYPE2 = 2;
+        public string iconId;
+        public int unitType;
+        public int[] unitPrices;
+
+        /// <summary>
+        /// The first count prices together.
+        /// </summary>
+        public int getPrice(int count)
+        {
+            int price = 0;
+            for (int i = 0; i < count; i++)
+            {
+                price += unitPrices[i];
+            }
+            return price;
+        }
+    }
+
+    private void showStruct(BuyStruct buyStruct)
+    {
+        if (buyStruct != null)
+        {
+            ResourcesManager.Instance.LoadAssetBundleTexture(buyStruct.iconId, icon);
+            ResourcesManager.Instance.LoadAssetBundleTexture(new PrizeSample(buyStruct.unitType, 0, 0).getIconPath(), unitIcon);
+        }
     }
 }

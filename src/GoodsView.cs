@@ -97,4 +97,19 @@ public class GoodsView : MonoBase
         lblCount.text = string.Empty;
         lblCount.gameObject.SetActive(true);
     }
+
+    // TeamFB: a card, in its quality frame with its job and star row, which start hidden; the
+    // callers that want the bare picture hide them again.
+    public UnityEngine.GameObject starsObjs;
+    public UISprite jobSprite;
+
+    public void init(Card card)
+    {
+        ResourcesManager.Instance.LoadAssetBundleTexture(card.getIconPath(), icon);
+        backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(card.getQualityId());
+        lblCount.gameObject.SetActive(false);
+        jobSprite.spriteName = "job_" + card.getJob();
+        jobSprite.gameObject.SetActive(true);
+        starsObjs.SetActive(true);
+    }
 }

@@ -14,4 +14,10 @@ public class MaskWindow
     {
         isLocked = false;
     }
+
+    // TeamFB: the lock set on (true) or off.
+    public static void LockUI(bool locked)
+    {
+        isLocked = locked;
+    }
 }

@@ -79,6 +79,7 @@ public class TeamFBTeamWindow : WindowBase
 			MaskWindow.UnlockUI();
 			return;
 		}
+		this.createBoss();
 		this.getInfo();
 	}
 
@@ -113,6 +114,7 @@ public class TeamFBTeamWindow : WindowBase
 		{
 			this.noRoomObj.SetActive(true);
 		}
+		MaskWindow.UnlockUI();
 	}
 
 	private void createBoss()
