@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The team dungeon: the "teamFB" table (row 1 the limits and the buys, the other rows missions),
+/// The team dungeon: its missions (the "teamFB" table), its limits and buys (row 1 of "teamFBInfo"),
 /// the player's counts from the lobby reply, the room filter and the rooms.
 /// </summary>
 public class TeamFBConfigManager : SampleConfigManager
@@ -37,10 +37,12 @@ public class TeamFBConfigManager : SampleConfigManager
     public TeamFBConfigManager()
     {
         readConfig("teamFB");
-        int[] limits = StringKit.toArrayInt(getColStr(1, 1));
+        SampleConfigManager info = new SampleConfigManager();
+        info.readConfig("teamFBInfo");
+        int[] limits = StringKit.toArrayInt(info.getColStr(1, 1));
         Info = new Limits { challengeTimes = limits[0], cheerTimes = limits[1], maxPoint = limits[2], maxRoomCount = limits[3] };
-        buysByVip = StringKit.toArrayInt(getColStr(1, 2));
-        prices = StringKit.toArrayInt(getColStr(1, 3));
+        buysByVip = StringKit.toArrayInt(info.getColStr(1, 2));
+        prices = StringKit.toArrayInt(info.getColStr(1, 3));
     }
 
     public static TeamFBConfigManager Instance
