@@ -76,6 +76,12 @@ public static class Openers
             args.Length > 0 ? FormationSoulReturnWindow.ComeFrom.Detail : FormationSoulReturnWindow.ComeFrom.Normal)) },
         { "FormationSoulShowWindow", args => UiManager.Instance.openWindow<FormationSoulShowWindow>(win => win.initWindow(args[0].StartsWith("{")
             ? new FormationSoul(GameServer.Parse(args[0]) as ErlArray) : StorageManagerment.Instance.getFormationSoulByUid(args[0]))) },
+        // TeamFB, <mission sid>: the team dungeon's lobby, for that mission.
+        { "TeamFBTeamWindow", args =>
+            {
+                TeamFBConfigManager.Instance.currentMission = TeamFBConfigManager.Instance.getMissionBySid(int.Parse(args[0]));
+                UiManager.Instance.openWindow<TeamFBTeamWindow>();
+            } },
     };
 
     static void intimacy(string[] args, Action<CardIntimacy> open)
