@@ -17,112 +17,51 @@ public class LoginFPort : BaseFPort
         User user = new User();
         user.parse(message.getValue("user") as ErlArray);
         UserManager.Instance.self = user;
-        ErlArray battle = message.getValue("battle") as ErlArray;
-        if (battle != null)
+        ServerTimeKit.setServerTime(number(message, "time"));
+        ServerTimeKit.onlineTime = (int)number(message, "online_time");
+        GuideManager.Instance.guideSid = (int)number(message, "guide");
+        CampManagerment.Instance.exploit = (int)number(message, "camp_exploit");
+        // Each part reads its own key, when the reply has it; the clock is set first.
+        var parts = new (string key, CallBack<ErlArray> parse)[]
         {
-            user.parseBattle(battle);
-        }
-        ServerTimeKit.setServerTime(StringKit.toLong((message.getValue("time") as ErlType).getValueString()));
-        ErlType guide = message.getValue("guide") as ErlType;
-        if (guide != null)
+            ("battle", user.parseBattle),
+            ("pve", user.parsePvE),
+            ("army", array => ArmyManager.Instance.parse(array)),
+            ("friend_request", array => FriendsManagerment.Instance.parseRequestFriends(array)),
+            ("props", array => StorageManagerment.Instance.parseProps(array)),
+            ("pets", array => StorageManagerment.Instance.parsePets(array)),
+            ("equips", array => StorageManagerment.Instance.parseEquips(array)),
+            ("formation_souls", array => StorageManagerment.Instance.parseFormationSouls(array)),
+            ("formation_soul_position", array => FormationSoulManagerment.Instance.parsePositions(array)),
+            ("guild", array => GuildManagerment.Instance.parseGuild(array)),
+            ("hero_road", array => HeroRoadManagerment.Instance.parse(array)),
+            ("hero_road_conquest", array => HeroRoadManagerment.Instance.parseConquest(array)),
+            ("picture", array => PictureManagerment.Instance.parse(array)),
+            ("god_vs_devil", array => GodVsDevilManagement.Instance.parse(array)),
+            ("camp_donate", array => CampManagerment.Instance.parseDonate(array)),
+            ("dreamland", array => DreamlandManager.Instance.parseMassInfo(array)),
+            ("exchange", array => ExchangeManagerment.Instance.parse(array)),
+        };
+        foreach (var part in parts)
         {
-            GuideManager.Instance.guideSid = StringKit.toInt(guide.getValueString());
-        }
-        ErlArray pve = message.getValue("pve") as ErlArray;
-        if (pve != null)
-        {
-            user.parsePvE(pve);
-        }
-        ErlArray army = message.getValue("army") as ErlArray;
-        if (army != null)
-        {
-            ArmyManager.Instance.parse(army);
-        }
-        ErlArray requests = message.getValue("friend_request") as ErlArray;
-        if (requests != null)
-        {
-            FriendsManagerment.Instance.parseRequestFriends(requests);
-        }
-        ErlArray props = message.getValue("props") as ErlArray;
-        if (props != null)
-        {
-            StorageManagerment.Instance.parseProps(props);
-        }
-        ErlArray pets = message.getValue("pets") as ErlArray;
-        if (pets != null)
-        {
-            StorageManagerment.Instance.parsePets(pets);
-        }
-        ErlArray guild = message.getValue("guild") as ErlArray;
-        if (guild != null)
-        {
-            GuildManagerment.Instance.parseGuild(guild);
-        }
-        ErlArray equips = message.getValue("equips") as ErlArray;
-        if (equips != null)
-        {
-            StorageManagerment.Instance.parseEquips(equips);
-        }
-        ErlArray heroRoads = message.getValue("hero_road") as ErlArray;
-        if (heroRoads != null)
-        {
-            HeroRoadManagerment.Instance.parse(heroRoads);
-        }
-        ErlType online = message.getValue("online_time") as ErlType;
-        if (online != null)
-        {
-            ServerTimeKit.onlineTime = StringKit.toInt(online.getValueString());
-        }
-        ErlArray godVsDevil = message.getValue("god_vs_devil") as ErlArray;
-        if (godVsDevil != null)
-        {
-            GodVsDevilManagement.Instance.parse(godVsDevil);
-        }
-        ErlArray campDonate = message.getValue("camp_donate") as ErlArray;
-        if (campDonate != null)
-        {
-            CampManagerment.Instance.parseDonate(campDonate);
-        }
-        ErlType campExploit = message.getValue("camp_exploit") as ErlType;
-        if (campExploit != null)
-        {
-            CampManagerment.Instance.exploit = StringKit.toInt(campExploit.getValueString());
-        }
-        ErlArray pictures = message.getValue("picture") as ErlArray;
-        if (pictures != null)
-        {
-            PictureManagerment.Instance.parse(pictures);
-        }
-        ErlArray conquests = message.getValue("hero_road_conquest") as ErlArray;
-        if (conquests != null)
-        {
-            HeroRoadManagerment.Instance.parseConquest(conquests);
-        }
-        ErlArray dreamland = message.getValue("dreamland") as ErlArray;
-        if (dreamland != null)
-        {
-            DreamlandManager.Instance.parseMassInfo(dreamland);
-        }
-        // SwordConvention: how many of each exchange were used.
-        ErlArray exchange = message.getValue("exchange") as ErlArray;
-        if (exchange != null)
-        {
-            ExchangeManagerment.Instance.parse(exchange);
-        }
-        // FormationSoul: the player's spirits, and the sids of those placed in the formation
-        ErlArray formationSouls = message.getValue("formation_souls") as ErlArray;
-        if (formationSouls != null)
-        {
-            StorageManagerment.Instance.parseFormationSouls(formationSouls);
-        }
-        ErlArray soulPositions = message.getValue("formation_soul_position") as ErlArray;
-        if (soulPositions != null)
-        {
-            FormationSoulManagerment.Instance.parsePositions(soulPositions);
+            ErlArray value = message.getValue(part.key) as ErlArray;
+            if (value != null)
+            {
+                part.parse(value);
+            }
         }
         if (callback != null)
         {
             callback();
         }
+    }
+
+    /// <summary>
+    /// A number of the reply; 0 when it has none.
+    /// </summary>
+    private long number(ErlKVMessage message, string key)
+    {
+        ErlType value = message.getValue(key) as ErlType;
+        return value == null ? 0 : StringKit.toLong(value.getValueString());
     }
 }
