@@ -231,7 +231,7 @@ public static class Host
             var method = members.OfType<MethodInfo>().FirstOrDefault(m => !m.IsGenericMethodDefinition
                 && args.Length <= m.GetParameters().Length
                 && m.GetParameters().Skip(args.Length).All(p => p.IsOptional || typeof(Delegate).IsAssignableFrom(p.ParameterType)));
-            if (members.Length == 0 || (last && args.Length > 0 && method == null))
+            if (members.Length == 0 || (last && method == null && (args.Length > 0 || members[0] is MethodInfo)))
             {
                 Console.WriteLine("no member " + parts[i] + " on " + on.Name);
                 return;

@@ -20,7 +20,7 @@ public class AwardService : BaseFPort
     }
 
     /// <summary>
-    /// Adds the items to the award as prizes; with isAddStorage, money goes to the player and props to the storage.
+    /// Adds the items to the award as prizes; with isAddStorage, money and RMB go to the player and props to the storage.
     /// </summary>
     public void parse(ErlArray items, Award award, bool isAddStorage)
     {
@@ -32,6 +32,10 @@ public class AwardService : BaseFPort
             if (isAddStorage && prize.type == 1)
             {
                 UserManager.Instance.self.money += prize.num;
+            }
+            else if (isAddStorage && prize.type == 2)
+            {
+                UserManager.Instance.self.rmb += prize.num;
             }
             else if (isAddStorage)
             {

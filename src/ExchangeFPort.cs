@@ -1,6 +1,6 @@
 /// <summary>
 /// Exchanges a count of an exchange. On "ok" the count is added to the used times and the first cost
-/// leaves the props held, then the callback runs; another reply is shown as an alert.
+/// leaves the props held and a prop exchanged joins them, then the callback runs; another reply is shown as an alert.
 /// </summary>
 public class ExchangeFPort : BaseFPort
 {
@@ -28,8 +28,13 @@ public class ExchangeFPort : BaseFPort
                 return;
             }
             ExchangeManagerment.Instance.addUsed(sid, num);
-            PrizeSample cost = new Exchange(sid).getExchangeSample().conditions[0][0];
+            ExchangeSample sample = new Exchange(sid).getExchangeSample();
+            PrizeSample cost = sample.conditions[0][0];
             StorageManagerment.Instance.addProp(cost.pSid, -cost.num * num);
+            if (sample.type == 3)
+            {
+                StorageManagerment.Instance.addProp(sample.exchangeSid, sample.num * num);
+            }
             callback();
         });
     }

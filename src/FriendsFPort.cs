@@ -22,11 +22,14 @@ public class FriendsFPort : BaseFPort
 
     public override void read(ErlKVMessage message)
     {
-        FilterPlayerManagerment.Instance.addFilterPlayerInfo(message.getValue("value") as ErlArray);
         CallBack callback = filterCallbacks.Dequeue();
-        if (callback != null)
+        CheckValue(message, value =>
         {
-            callback();
-        }
+            FilterPlayerManagerment.Instance.addFilterPlayerInfo(value);
+            if (callback != null)
+            {
+                callback();
+            }
+        });
     }
 }

@@ -35,7 +35,8 @@ public class NoticeWindow : WindowBase
             int[] time = notice.getShowTimeLimit();
             ButtonBase button = NGUITools.AddChild(noticeList, noticeButtonPrefab).GetComponent<ButtonBase>();
             button.name = "notice" + sid;
-            button.textLabel.text = Language("NoticeWindow_item", notice.getSample().name, TimeKit.dateToFormat(time[0], dateFormat), TimeKit.dateToFormat(time[1], dateFormat));
+            button.textLabel.text = Language("NoticeWindow_item", notice.getSample().name, TimeKit.dateToFormat(time[0], dateFormat),
+                time[1] == 0 ? Language("notice03") : TimeKit.dateToFormat(time[1], dateFormat));
             button.onClickEvent = go => showNotice(notice);
         }
         noticeList.GetComponent<UIGrid>().Reposition();

@@ -138,8 +138,8 @@ public class UiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows a line of text at the top of the screen. Unless unlock is set, showing it leaves the
-    /// UI locked (the line unlocks it when it goes).
+    /// Shows a line of text at the top of the screen. Unless unlock is set, the UI stays locked:
+    /// neither showing the line nor its going unlocks it.
     /// </summary>
     public void createMessageLintWindow(string text, bool unlock = false)
     {

@@ -32,7 +32,19 @@ namespace UnityEngine
             while (!done)
             {
                 IEnumerator top = stack.Peek();
-                if (!top.MoveNext())
+                bool more;
+                try
+                {
+                    more = top.MoveNext();
+                }
+                catch (System.Exception e)
+                {
+                    // A routine that throws is logged and stops.
+                    Messages.Report(e);
+                    done = true;
+                    return false;
+                }
+                if (!more)
                 {
                     stack.Pop();
                     if (stack.Count == 0) done = true;

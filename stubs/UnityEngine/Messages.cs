@@ -28,6 +28,12 @@ namespace UnityEngine
             return found;
         }
 
+        /// <summary>Logs what a message or coroutine threw and goes on, as Unity does.</summary>
+        internal static void Report(Exception e)
+        {
+            Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message);
+        }
+
         /// <summary>Calls the method; false when the component has none of that name.</summary>
         public static bool Call(object target, string name, object value = null)
         {
@@ -41,8 +47,8 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
+                Report(e.InnerException);
+                return true;
             }
             if (result is System.Collections.IEnumerator routine && target is MonoBehaviour mb) mb.StartCoroutine(routine);
             return true;

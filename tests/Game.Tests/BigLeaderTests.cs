@@ -31,11 +31,12 @@ public class BigLeaderTests : GameTest
     [Fact]
     public void SweepShowsAwardsPopupAddsThemAndCallsBack()
     {
-        string shown = Run(Port + "sweep value={{challenge_dazhangmen_boss,{{3,71001,2},{1,0,500}}}}", "call BigLeaderFport.AccessSweep 1", "show");
+        string shown = Run(Port + "sweep value={{challenge_dazhangmen_boss,{{3,71001,2},{1,0,500},{2,0,30}}}}", "call BigLeaderFport.AccessSweep 1", "show");
         Assert.Contains("_callback received: ()", shown);
         Assert.Contains("icon texture=texture/prop/71001\n        lblCount \"x2\"", shown);
         Assert.Contains("icon texture=texture/prop/money\n        lblCount \"x500\"", shown);
-        Assert.Equal(new[] { 2, 5500 }, new[] { StorageManagerment.Instance.getPropNum(71001), UserManager.Instance.self.money });
+        Assert.Equal(new[] { 2, 5500, 330, 0 }, new[] { StorageManagerment.Instance.getPropNum(71001), UserManager.Instance.self.money,
+            UserManager.Instance.self.rmb, StorageManagerment.Instance.getPropNum(0) });
         Run("click close");
         Assert.Null(UiManager.Instance.getWindow<AllAwardViewWindow>());
     }

@@ -33,5 +33,7 @@ public class CampTests : GameTest
         string shown = Run("restart", poor, Hall, "click btn", "show");
         Assert.Contains("content \"Not enough money. Get more?\"", shown);
         Assert.DoesNotContain("-> /yxzh/camp", shown);
+        Run("restart", Login.Replace("5000,300", "1500,20"), "reply /yxzh/camp_port/donate value=ok", Hall, "click btn", "click buttonOk");
+        Assert.Contains("content \"Not enough money. Get more?\"", Run("click btn", "show"));
     }
 }

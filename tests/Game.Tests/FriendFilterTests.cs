@@ -30,6 +30,7 @@ public class FriendFilterTests : GameTest
     [Fact]
     public void RepliesInARowFillTheProfilesButMineAndSearchModeGivesRequests()
     {
+        Assert.Contains("content \"No such player\"", Run("reply " + Find + " value=\"No such player\"", "call FilterPlayerManagerment.addFilter 20003", "show"));
         foreach (string profile in new[] { "{20001,Bob,20,1,h3}", "{20002,Amy,25,0,h5}", "{10001,Tester,30,2,h1}" })
         {
             GameServer.SetReply(Find + " value=[" + profile + "]");

@@ -73,6 +73,7 @@ public class SwordConventionTests : GameTest
         Assert.Contains("Sword Tokens: 100", shown);
         Assert.Contains("_priceLabel \"[FF0000]200\"\n        _mask", shown);
         Assert.Contains("label \"Exchanged\"", shown);
+        Assert.Equal(2, StorageManagerment.Instance.getPropNum(71001));
         Assert.Contains("onFinishWindow received", Run("wait 5", "click close"));
     }
 
