@@ -145,8 +145,7 @@ public class BrothersFPort : BaseFPort
     }
 
     /// <summary>
-    /// Sets no slot, so the ok/error reply goes through updateJustOkCallback and runs whatever
-    /// callback or callback2 is already pending.
+    /// Sets no slot, so its reply runs no continuation and only an error's text is shown.
     /// </summary>
     public void AccessFight(int fbSid)
     {
@@ -265,7 +264,7 @@ public class BrothersFPort : BaseFPort
             || type == "leave_brothers_fb" || type == "fight_brothers_fb" || type == "leave_brothers" 
             || type == "change_leader" || type == "change_deputy_capitain" || type == "change_brothers_name" || type == "change_fb" || type == "change_brothers_fb_local" || type == "get_wheel_war_report")     //仅仅去提示ok error 的协议
         {
-            updateJustOkCallback(message);
+            updateJustOkCallback(message, type);
         }
         else if (type == "leave_room")
         {
@@ -305,11 +304,11 @@ public class BrothersFPort : BaseFPort
         }
         else if (type == "buy_count")
         {
-            updateJustOkCallback(message);
+            updateJustOkCallback(message, type);
         }
         else if (type == "sweep")
         {
-            updateJustOkCallback(message);
+            updateJustOkCallback(message, type);
         }
         else if (type == "brothers_kick_member")
         {
@@ -345,22 +344,25 @@ public class BrothersFPort : BaseFPort
     }
 
     /// <summary>
-    /// Any reply string other than "ok" counts as an error. Its text is shown as an alert and both
-    /// slots are dropped without running.
+    /// Any reply string other than "ok" counts as an error. Its text is shown as an alert and the
+    /// request's slot is dropped without running. Only the slot of the request that type names is
+    /// touched: buy_count's is callback2, fight_brothers_fb has none, the others use callback.
     /// </summary>
-    private void updateJustOkCallback(ErlKVMessage message)
+    private void updateJustOkCallback(ErlKVMessage message, string type)
     {
         ErlType arr = message.getValue("value") as ErlType;
+        bool ownsCallback = type != "buy_count" && type != "fight_brothers_fb";
+        bool ownsCallback2 = type == "buy_count";
         if (arr.getValueString() == "ok")
         {
-            if (callback != null)
+            if (ownsCallback && callback != null)
             {
                 callback();
                 callback = null;
             }
-            // buy_count registers in callback2, so its ok reply reaches the caller here. Any
-            // callback2 pending from get_storage also runs on an ok reply.
-            if (callback2 != null)
+            // buy_count registers in callback2, so its ok reply reaches the caller here; a
+            // get_storage waiting there is left for its own reply.
+            if (ownsCallback2 && callback2 != null)
             {
                 callback2();
                 callback2 = null;
@@ -369,11 +371,11 @@ public class BrothersFPort : BaseFPort
         else
         {
             MessageWindow.ShowAlert(arr.getValueString());
-            if (callback != null)
+            if (ownsCallback && callback != null)
             {
                 callback = null;
             }
-            if (callback2 != null)
+            if (ownsCallback2 && callback2 != null)
             {
                 callback2 = null;
             }
@@ -527,7 +529,8 @@ public class BrothersFPort : BaseFPort
     {
         ErlArray arr = message.getValue("value") as ErlArray;
         List<string> list = new List<string>();
-        for (int i = 0; i < arr.Value.Length; i++)
+        // A text reply instead of an array gives an empty log.
+        for (int i = 0; arr != null && i < arr.Value.Length; i++)
         {
             // Null entries and entries without a string value are left out of the log list.
             if (arr.Value[i] != null)

@@ -48,8 +48,7 @@ public class CardIntimacyManager
         {
             if (intimacyList[i].sid == sid)
             {
-                // An existing entry gets its exp clamped to the cap, e.g. 9999 with a cap of 5000
-                // stores 5000.
+                // Exp is clamped to the cap, e.g. 9999 with a cap of 5000 stores 5000.
                 intimacyList[i].updateExp(exp <= expMax ? exp : expMax);
                 isHave = true;
                 break;
@@ -57,7 +56,7 @@ public class CardIntimacyManager
         }
         if (!isHave)
         {
-            intimacyList.Add(new CardIntimacy(sid, exp));
+            intimacyList.Add(new CardIntimacy(sid, exp <= expMax ? exp : expMax));
         }
     }
 

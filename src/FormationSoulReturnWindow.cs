@@ -252,7 +252,7 @@ public class FormationSoulReturnWindow : WindowBase
             mObjGetContent.SetActive(true);
 
             // The refund list depends on the current level and evolution level. Slots past the end
-            // of the list are not touched. A prize type other than coin, gem or prop gets only its
+            // of the list are emptied. A prize type other than coin, gem or prop gets only its
             // count label.
             for (int i = 0; i < mTextureGet.Length; i++)
             {
@@ -274,6 +274,11 @@ public class FormationSoulReturnWindow : WindowBase
                         ResourcesManager.Instance.LoadAssetBundleTexture("texture/icon/icon_" + prop.getIconId(), mTextureGet[i]);
                     }
                     mLabGet[i].text = "x" + prizes[i].num;
+                }
+                else
+                {
+                    mTextureGet[i].mainTexture = null;
+                    mLabGet[i].text = "";
                 }
             }
 

@@ -31,6 +31,8 @@ public class HappySundayWindow : WindowBase
         Hashtable sampleList = HappySundaySampleManager.Instance.samples;
         DateTime activityData = TimeKit.getDateTime(ServerTimeKit.getSecondTime());
         int day = (ServerTimeKit.getSecondTime() - ServerTimeKit.onlineTime)/3600/24;
+        // The rows are built afresh each time, so a refresh replaces the ones shown.
+        Utils.DestoryChilds(UI_ItemContainer.gameObject);
         foreach (System.Collections.DictionaryEntry item in sampleList)
         {
             HappySundaySample sample = item.Value as HappySundaySample;
@@ -107,8 +109,8 @@ public class HappySundayWindow : WindowBase
         if(timer==null)
         {
             timer = TimerManager.Instance.getTimer(1000);
+            timer.addOnTimer(new TimerHandle(updateTime));
         }
-        timer.addOnTimer(new TimerHandle(updateTime));
         timer.start();
 
     }

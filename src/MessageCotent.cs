@@ -61,35 +61,36 @@ public class MessageCotent : OpenWindowOnClick {
 		}
 	
 
+		Vector3 tem = vipInfo.transform.localPosition;
+		string job=ChatManagerment.Instance.getJobForChat(ch);
+
+		if(job!=null && job.Length==0){
+			job=null;
+		}
+
+		string name=null;
+		if(ch.channelType==3){
+			string tmp=null;
+			if(ch.friendReceiveUid==UserManager.Instance.self.uid){
+				tmp = LanguageConfigManager.Instance.getLanguage("chat12");
+				name=ch.name+job;
+			}
+			else{
+				tmp = LanguageConfigManager.Instance.getLanguage("chat11");
+				name=tmp+ch.friendReceiveName+job;
+			}
+
+		}else{
+			name=ch.name+job;
+		}
+
+
+		nameLable.text=name;
+
+		// Only a sender with VIP shows the badge beside the name.
 		if(vip>0)
 		{
 			vipInfo.gameObject.SetActive(true);
-			Vector3 tem = vipInfo.transform.localPosition;
-			string job=ChatManagerment.Instance.getJobForChat(ch);
-
-			if(job!=null && job.Length==0){
-				job=null;
-			}
-
-			string name=null;
-			if(ch.channelType==3){
-				string tmp=null;
-				if(ch.friendReceiveUid==UserManager.Instance.self.uid){
-					tmp = LanguageConfigManager.Instance.getLanguage("chat12");
-					name=ch.name+job;
-				}
-				else{
-					tmp = LanguageConfigManager.Instance.getLanguage("chat11");
-					name=tmp+ch.friendReceiveName+job;
-				}
-
-			}else{
-				name=ch.name+job;
-			}
-	
-
-			nameLable.text=name;
-
 		    vipInfo.transform.localPosition = new Vector3(tem.x + nameLable.width+5, tem.y, tem.z);
 		    vipSprite.spriteName = "vip_" + vip. ToString();
 		}
@@ -128,7 +129,7 @@ public class MessageCotent : OpenWindowOnClick {
 				}
 				if(sum>=418){
 					msg = msg.Insert(i,"\n");
-					i+=2;
+					i++;
 					sum=0;
 				}
 			}

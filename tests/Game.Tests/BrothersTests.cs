@@ -83,6 +83,19 @@ public class BrothersTests : GameTest
         Assert.Contains("callback received: ()", got);
         Assert.Contains("callback received: [Tester gave 2, Bob took 1]", got);
         Assert.Equal(new[] { 3, 1 }, new[] { bro.storProps[71001], bro.storProps[71002] });
+        Assert.Contains("callback received: []", Run(Port + "get_storage_log value=\"No log\"", Call + "AccessUserMsgInfo"));
+    }
+
+    [Fact]
+    public void StorageWaitsForItsOwnReplyThroughAnotherOk()
+    {
+        Run(Port + "invite value=ok", Port + "get_storage value={{71001,3}}");
+        BrothersFPort port = FPortManager.Instance.getFPort<BrothersFPort>();
+        bool filled = false;
+        port.AccessInviteRole("u2", () => { });
+        port.AccessStorInfo(() => filled = bro.storProps.ContainsKey(71001));
+        Run("wait 1");
+        Assert.True(filled);
     }
 
     [Fact]

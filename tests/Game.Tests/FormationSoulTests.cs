@@ -52,7 +52,10 @@ public class FormationSoulTests : GameTest
         string shown = Run("open FormationSoulReturnWindow", "click btnAdd", "show");
         Assert.Contains("grid\n      s1\n", shown);
         Assert.DoesNotContain("s3", shown);
-        Assert.Contains("mLabName \"White Tiger\"", Run("click s2", "show"));
+        Run("click s1", "click btnUnload", "click btnAdd");
+        shown = Run("click s2", "show");
+        Assert.Contains("mLabName \"White Tiger\"", shown);
+        Assert.Contains("getPre_0 texture=texture/icon/icon_35\n        getPre_1\n        getPre_2\n      mLabGet\n        get0 \"x900\"\n        get1 \"\"\n        get2 \"\"", shown);
         Assert.Contains("mObjSoulContent\n      btnAdd\n", Run("click btnUnload", "show"));
         Run("restart", Login + " formation_souls=[{s3,3003,0,0,0,1,[]}]", "open FormationSoulReturnWindow");
         Assert.Contains("content \"No spirit can be reset\"", Run("click btnAdd", "show"));

@@ -16,6 +16,7 @@ public class NoticesAndChatTests : GameTest
         Assert.Contains("des \"Double money from battles\"", shown);
         Assert.DoesNotContain("A free scratch card", shown);
         Assert.DoesNotContain("Double drops", shown);
+        Assert.Equal(2, Run("open VipWindow", "click close", "show").Split("HappySundayContentItem").Length - 1);
         Run("click close");
         Assert.Null(UiManager.Instance.getWindow<HappySundayWindow>());
     }
@@ -83,5 +84,6 @@ public class NoticesAndChatTests : GameTest
         Assert.Equal(56, Collider().size.y);
         shown = Run("open MessageCotent channelType=3 name=Tester uid=10001 vip=150 friendReceiveUid=10002 friendReceiveName=Bob friendReceiveVip=600 content=hi", "show");
         Assert.Contains("nameLable \"To Bob\"\n      vipInfo @(65,0)\n        vipSprite sprite=vip_3", shown);
+        Assert.Contains("nameLable \"Bob\"\n      info \"hi\"", Run("open MessageCotent channelType=1 name=Bob vip=0 content=hi", "show"));
     }
 }
