@@ -41,22 +41,22 @@ public class CardIntimacyManager
             return;
         }
         int sid = StringKit.toInt(ea.Value[0].getValueString());
-        long exp = StringKit.toLong(ea.Value[1].getValueString());
         long expMax = EXPSampleManager.Instance.getMaxExp(81);
+        // Exp is clamped to the cap, e.g. 9999 with a cap of 5000 stores 5000.
+        long exp = System.Math.Min(StringKit.toLong(ea.Value[1].getValueString()), expMax);
         bool isHave = false;
         for (int i = 0; i < intimacyList.Count; i++)
         {
             if (intimacyList[i].sid == sid)
             {
-                // Exp is clamped to the cap, e.g. 9999 with a cap of 5000 stores 5000.
-                intimacyList[i].updateExp(exp <= expMax ? exp : expMax);
+                intimacyList[i].updateExp(exp);
                 isHave = true;
                 break;
             }
         }
         if (!isHave)
         {
-            intimacyList.Add(new CardIntimacy(sid, exp <= expMax ? exp : expMax));
+            intimacyList.Add(new CardIntimacy(sid, exp));
         }
     }
 
