@@ -43,12 +43,12 @@ public class AttrSelecter : BaseSelecter
 				break;
 		}
 		
-		int num = number;
-		if (num > sortList.Length)
+		int count = number;
+		if (count > sortList.Length)
 		{
-			num = sortList.Length;
+			count = sortList.Length;
 		}
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < count; i++)
 		{
 			selectList.Add(sortList[i]);
 		}
@@ -155,13 +155,13 @@ public class AttrSelecter : BaseSelecter
 		/// </summary>
 		private int compareAttrByHpPro(CharacterData fighter1, CharacterData fighter2, bool isDescend)
 		{
-			long num = fighter1.attrHolder.getHp() * 10000L;
-			long num2 = fighter2.attrHolder.getHp() * 10000L;
+			long scaledHp1 = fighter1.attrHolder.getHp() * 10000L;
+			long scaledHp2 = fighter2.attrHolder.getHp() * 10000L;
 			long maxHp = fighter1.attrHolder.MaxHp;
 			long maxHp2 = fighter2.attrHolder.MaxHp;
 			// The position tie-break is used only when both raw hp and max hp match. Equal shares
 			// built from different values return 0.
-			if (num == num2 && maxHp == maxHp2)
+			if (scaledHp1 == scaledHp2 && maxHp == maxHp2)
 			{
 				int s1 = fighter1.TeamPosIndex * fighter1.camp;
 				int s2 = fighter2.TeamPosIndex * fighter2.camp;
@@ -175,11 +175,11 @@ public class AttrSelecter : BaseSelecter
 				}
 				return 0;
 			}
-			if (num / maxHp > num2 / maxHp2)
+			if (scaledHp1 / maxHp > scaledHp2 / maxHp2)
 			{
 				return -1;
 			}
-			if (num / maxHp < num2 / maxHp2)
+			if (scaledHp1 / maxHp < scaledHp2 / maxHp2)
 			{
 				return 1;
 			}

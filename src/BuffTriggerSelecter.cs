@@ -19,11 +19,11 @@ public class BuffTriggerSelecter : BaseSelecter
 		{
 			return;
 		}
-		Skill buffSkillByType = getBuffSkillByType(source);
+		Skill buffSkill = getBuffSkillByType(source);
 		// The buff's caster replaces the list, whether or not that caster was in it.
-		if (buffSkillByType != null)
+		if (buffSkill != null)
 		{
-			CharacterData buffSource = buffSkillByType.getEffect().getFormula().getDataTransmitter().getSource();
+			CharacterData buffSource = buffSkill.getEffect().getFormula().getDataTransmitter().getSource();
 			selectList.Clear();
 			selectList.Add(buffSource);
 		}
