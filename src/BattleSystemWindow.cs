@@ -168,16 +168,16 @@ public class BattleSystemWindow : WindowBase
 
             //判断该等级是否可加速3.0
             int maxLevel = CommonConfigManager.Instance.getBattleCommonSample().battlePlayMultiple.Length - 1;
-            bool flag = false;
+            bool refused = false;
             int level = LevelLimitConfig.Instance.getInt(30);
             // Users below the level from getInt(30) with vipLevel 0 are refused, with message
             // "battle09" showing that level. VIP users skip this check.
             if (UserManager.Instance.self.getUserLevel() < level && UserManager.Instance.self.vipLevel == 0)
             {
                 maxLevel = CommonConfigManager.Instance.getBattleCommonSample().battlePlayMultiple.Length - 2;
-                flag = true;
+                refused = true;
             }
-            if (flag)
+            if (refused)
             {
                 UiManager.Instance.createMessageLintWindow(Language("battle09", new object[] { level.ToString() }), true);
                 MaskWindow.UnlockUI();

@@ -253,8 +253,8 @@ public class BigLeaderFport : BaseFPort
             if (Value != null && Value is ErlArray)
             {
                 ErlArray seed = Value as ErlArray;
-                AwardService _AwardService = ServiceManager.Instance.getServiceByCmd("award") as AwardService;
-                _AwardService.parseAward(seed);
+                AwardService awardService = ServiceManager.Instance.getServiceByCmd("award") as AwardService;
+                awardService.parseAward(seed);
                 // The award window is opened by the handler registered under this key, not
                 // directly in this branch.
                 AwardManagerment.Instance.addFunc("challenge_dazhangmen_boss",

@@ -95,9 +95,9 @@ public class BigLeaderManagement
     /// </summary>
     public int getCDTime()
     {
-        int cost = ServerTimeKit.getSecondTime() - mLastChallengeTime;
+        int elapsed = ServerTimeKit.getSecondTime() - mLastChallengeTime;
 
-        int remainTime = BigLeaderConfigManager.Instance.mChallengeCD - cost;
+        int remainTime = BigLeaderConfigManager.Instance.mChallengeCD - elapsed;
         if (remainTime < 0)
         {
             remainTime = 0;

@@ -44,7 +44,7 @@ public class CampDonateItemCtrl : MonoBase {
 		_mInfo = info;
 		fatherContent = _fatherContent;
 
-		goodsView = ((GameObject)Instantiate(goodPrefab)).GetComponent<GoodsView>();
+		goodsView = Instantiate(goodPrefab).GetComponent<GoodsView>();
 		goodsView.transform.parent = goodsParent;
 
 		for(int i = 0;i < info.awards.Length;i ++)
@@ -74,10 +74,10 @@ public class CampDonateItemCtrl : MonoBase {
 		int times = 0;
 		// Records keep the ID as a string, so it is parsed to match the int id. With no record the
 		// count is 0.
-		CampDonateData temp = CampManagerment.Instance.DonateData.Find((CampDonateData p)=>{return StringKit.toInt(p.ID) == _mInfo.id;});
-		if(temp != null)
+		CampDonateData record = CampManagerment.Instance.DonateData.Find((CampDonateData p)=>{return StringKit.toInt(p.ID) == _mInfo.id;});
+		if(record != null)
 		{
-			times = temp.times;
+			times = record.times;
 		}
 		addExploitLabel.text = times.ToString() +"/"+ _mInfo.chanceLimite;
 		// With a limit of 5, counts 0 to 4 keep the button usable, and 5 disables it and shows
@@ -99,21 +99,21 @@ public class CampDonateItemCtrl : MonoBase {
 
 	private void OnClickItem(GameObject go = null)
 	{
-		CampDonateData temp = CampManagerment.Instance.DonateData.Find((CampDonateData p)=>{return StringKit.toInt(p.ID) == _mInfo.id;});
+		CampDonateData record = CampManagerment.Instance.DonateData.Find((CampDonateData p)=>{return StringKit.toInt(p.ID) == _mInfo.id;});
 		// No record means nothing has been donated yet, so only a recorded count at or over the
 		// limit blocks the click.
-		if(temp != null && temp.times >= _mInfo.chanceLimite)
+		if(record != null && record.times >= _mInfo.chanceLimite)
 		{
 			UiManager.Instance.createMessageLintWindow(Language("campLegion_27"), true);
 			MaskWindow.UnlockUI ();
 			return;
 		}
 
-		string type = string.Empty;
+		string currency = string.Empty;
 
 		if(cost.type == 1)
 		{
-			type = Language("s0049");
+			currency = Language("s0049");
 
 			if(cost.num > UserManager.Instance.self.getMoney())
 			{
@@ -123,7 +123,7 @@ public class CampDonateItemCtrl : MonoBase {
 		}
 		else if(cost.type == 2)
 		{
-			type = Language("s0048");
+			currency = Language("s0048");
 			if(UserManager.Instance.self.getRMB() < cost.num)
 			{
 				MessageWindow.ShowRecharge(Language("s03550"));
@@ -141,11 +141,11 @@ public class CampDonateItemCtrl : MonoBase {
 			awardNames += _mInfo.awards[i].num + _mInfo.awards[i].getPrizeName() + "\n";
 		}
 
-		UiManager.Instance.createMessageWindowByTwoButton(Language("campLegion_26",cost.num+type,awardNames),delegate(MessageHandle msg2) 
+		UiManager.Instance.createMessageWindowByTwoButton(Language("campLegion_26",cost.num+currency,awardNames),delegate(MessageHandle msg) 
 		{
 			
 			// Button 0 cancels: release the UI lock and send nothing.
-			if(msg2.buttonID == 0)
+			if(msg.buttonID == 0)
 			{
 				MaskWindow.UnlockUI ();
 				return;
