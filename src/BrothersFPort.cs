@@ -350,10 +350,10 @@ public class BrothersFPort : BaseFPort
     /// </summary>
     private void updateJustOkCallback(ErlKVMessage message, string type)
     {
-        ErlType arr = message.getValue("value") as ErlType;
+        ErlType value = message.getValue("value") as ErlType;
         bool ownsCallback = type != "buy_count" && type != "fight_brothers_fb";
         bool ownsCallback2 = type == "buy_count";
-        if (arr.getValueString() == "ok")
+        if (value.getValueString() == "ok")
         {
             if (ownsCallback && callback != null)
             {
@@ -370,7 +370,7 @@ public class BrothersFPort : BaseFPort
         }
         else
         {
-            MessageWindow.ShowAlert(arr.getValueString());
+            MessageWindow.ShowAlert(value.getValueString());
             if (ownsCallback && callback != null)
             {
                 callback = null;
@@ -396,9 +396,9 @@ public class BrothersFPort : BaseFPort
 
     private void updateInviteInfo(ErlKVMessage message)
     {
-        ErlType arr = message.getValue("value") as ErlType;
+        ErlType value = message.getValue("value") as ErlType;
 
-        ErlArray array = arr as ErlArray;
+        ErlArray array = value as ErlArray;
         // Reset first, so an empty or non-array reply leaves no invites from a previous fetch.
         BrothersConfigManager.Instance.initInviteInfo();
         if (array != null && array.Value.Length > 0)
@@ -421,8 +421,8 @@ public class BrothersFPort : BaseFPort
 
     private void updateApplyInvite(ErlKVMessage message)
     {
-        ErlType arr = message.getValue("value") as ErlType;
-        if (arr.getValueString() == "ok")
+        ErlType value = message.getValue("value") as ErlType;
+        if (value.getValueString() == "ok")
         {
             if (callbackBool != null)
             {
@@ -430,7 +430,7 @@ public class BrothersFPort : BaseFPort
                 callbackBool = null;
             }
         }
-        else if (arr.getValueString() == "ok2")
+        else if (value.getValueString() == "ok2")
         {
             if (callbackBool != null)
             {
@@ -442,7 +442,7 @@ public class BrothersFPort : BaseFPort
         {
             // Any string other than "ok" or "ok2" is an error: its text is shown and the caller
             // gets "false".
-            MessageWindow.ShowAlert(arr.getValueString());
+            MessageWindow.ShowAlert(value.getValueString());
             if (callbackBool != null)
             {
                 callbackBool("false");
@@ -473,8 +473,8 @@ public class BrothersFPort : BaseFPort
 
     private void updateBattleInfo(ErlKVMessage message)
     {
-        ErlType a = message.getValue("value") as ErlType;
-        ErlArray array = a as ErlArray;
+        ErlType value = message.getValue("value") as ErlType;
+        ErlArray array = value as ErlArray;
         // Reset first, so positions absent from the reply stay empty.
         BrothersConfigManager.Instance.initBattleInfo();
         if (array != null && array.Value.Length > 0)
@@ -484,17 +484,17 @@ public class BrothersFPort : BaseFPort
                 // Each entry is [position, [strings]]. For example, ["2", ["a","b"]] sets position
                 // 2 to a two-item list, and an empty or non-array second element gives an empty
                 // list.
-                ErlArray arr = array.Value[i] as ErlArray;
-                ErlArray item = arr.Value[1] as ErlArray;
+                ErlArray entry = array.Value[i] as ErlArray;
+                ErlArray uids = entry.Value[1] as ErlArray;
                 List<string> list = new List<string>();
-                if(item!=null && item.Value.Length > 0)
+                if(uids!=null && uids.Value.Length > 0)
                 {
-                    for(int j = 0; j < item.Value.Length; j++)
+                    for(int j = 0; j < uids.Value.Length; j++)
                     {
-                        list.Add(item.Value[j].getValueString());
+                        list.Add(uids.Value[j].getValueString());
                     }
                 }
-                BrothersConfigManager.Instance.updateBattleInfo(StringKit.toInt(arr.Value[0].getValueString()), list);
+                BrothersConfigManager.Instance.updateBattleInfo(StringKit.toInt(entry.Value[0].getValueString()), list);
             }
         }
 
@@ -508,8 +508,8 @@ public class BrothersFPort : BaseFPort
 
     private void updateDonateInvite(ErlKVMessage message)
     {
-        ErlType arr = message.getValue("value") as ErlType;
-        if (arr.getValueString() == "ok")
+        ErlType value = message.getValue("value") as ErlType;
+        if (value.getValueString() == "ok")
         {
             if (callback != null)
             {
@@ -521,7 +521,7 @@ public class BrothersFPort : BaseFPort
         {
             // On failure the alert is shown but callback stays set until a later reply for this
             // slot runs or clears it.
-            MessageWindow.ShowAlert(arr.getValueString());
+            MessageWindow.ShowAlert(value.getValueString());
         }
     }
 
@@ -535,10 +535,10 @@ public class BrothersFPort : BaseFPort
             // Null entries and entries without a string value are left out of the log list.
             if (arr.Value[i] != null)
             {
-                string ss = arr.Value[i].getValueString();
-                if (ss != null)
+                string line = arr.Value[i].getValueString();
+                if (line != null)
                 {
-                    list.Add(ss);
+                    list.Add(line);
                 }
             }
         }
@@ -552,8 +552,8 @@ public class BrothersFPort : BaseFPort
 
     private void updateLearnSkill(ErlKVMessage message)
     {
-        ErlType arr = message.getValue("value") as ErlType;
-        if (arr.getValueString() == "ok")
+        ErlType value = message.getValue("value") as ErlType;
+        if (value.getValueString() == "ok")
         {
             if (callback != null)
             {
@@ -564,14 +564,14 @@ public class BrothersFPort : BaseFPort
         else
         {
             // As with contribute, a failed reply leaves callback set.
-            MessageWindow.ShowAlert(arr.getValueString());
+            MessageWindow.ShowAlert(value.getValueString());
         }
     }
 
     private void updateSign(ErlKVMessage message)
     {
-        ErlType arr = message.getValue("value") as ErlType;
-        ErlArray array = arr as ErlArray;
+        ErlType value = message.getValue("value") as ErlType;
+        ErlArray array = value as ErlArray;
         if (array != null && array.Value.Length > 0)
         {
             List<PrizeSample> psList = new List<PrizeSample>();
@@ -607,14 +607,14 @@ public class BrothersFPort : BaseFPort
         {
             // A successful sign-in replies with an array. Anything else is treated as an error
             // string and leaves callback set.
-            MessageWindow.ShowAlert(arr.getValueString());
+            MessageWindow.ShowAlert(value.getValueString());
         }
     }
 
     private void readKick(ErlKVMessage message)
     {
-        ErlType arr = message.getValue("value") as ErlType;
-        if (arr.getValueString() == "ok")
+        ErlType value = message.getValue("value") as ErlType;
+        if (value.getValueString() == "ok")
         {
             if (cbKick != null)
             {
@@ -625,7 +625,7 @@ public class BrothersFPort : BaseFPort
         else
         {
             // A failed kick leaves cbKick set until the next kick reply.
-            MessageWindow.ShowAlert(arr.getValueString());
+            MessageWindow.ShowAlert(value.getValueString());
         }
     }
 
