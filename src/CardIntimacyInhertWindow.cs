@@ -217,15 +217,15 @@ public class CardIntimacyInhertWindow : WindowBase
 
         // Effect paths are deduplicated and cached before either effect is created.
         List<string> cacheList = new List<string>();
-        CallBack<string> callback = (str) =>
+        CallBack<string> addToCache = (str) =>
         {
             if (!string.IsNullOrEmpty(str) && !cacheList.Contains(str))
             {
                 cacheList.Add(str);
             }
         };
-        callback.Invoke("Effect/UiEffect/Reinforced_SyntheticONE");
-        callback.Invoke("Effect/UiEffect/Reinforced_SyntheticTwo");
+        addToCache.Invoke("Effect/UiEffect/Reinforced_SyntheticONE");
+        addToCache.Invoke("Effect/UiEffect/Reinforced_SyntheticTwo");
         EffectManager.Instance.CacheEffect(cacheList.ToArray(), () =>
         {
             EffectCtrl ectrl = EffectManager.Instance.CreateEffect(effectPointB, "Effect/UiEffect/Reinforced_SyntheticONE");

@@ -104,22 +104,21 @@ public class CardIntimacyManager
         intimacyList = new List<CardIntimacy>();
         for (int i = 0; i < cardList.Count; i++)
         {
-            Card a = cardList[i] as Card;
-            if (a == null || a.isAwaken() || a.getQualityId() < 4)
+            Card card = cardList[i] as Card;
+            if (card == null || card.isAwaken() || card.getQualityId() < 4)
             {
                 continue;
             }
-            if (!HeroRoadManagerment.Instance.isHaveBySid(a.getEvolveNextSid()))
+            if (!HeroRoadManagerment.Instance.isHaveBySid(card.getEvolveNextSid()))
             {
                 continue;
             }
             // Indexing map is valid only because isHaveBySid passed just above.
-            if (HeroRoadManagerment.Instance.map[a.getEvolveNextSid()].conquestCount < HeroRoadManagerment.Instance.map[a.getEvolveNextSid()].sample.getMissionCount())
+            if (HeroRoadManagerment.Instance.map[card.getEvolveNextSid()].conquestCount < HeroRoadManagerment.Instance.map[card.getEvolveNextSid()].sample.getMissionCount())
             {
                 continue;
             }
-            var cardIntimacy = new CardIntimacy(a.sid, 0);
-            intimacyList.Add(cardIntimacy);
+            intimacyList.Add(new CardIntimacy(card.sid, 0));
         }
     }
 
@@ -133,21 +132,20 @@ public class CardIntimacyManager
         List<CardIntimacy> allcardIntimacyList = new List<CardIntimacy>();
         for (int i = 0; i < cardList.Count; i++)
         {
-            Card a = cardList[i] as Card;
-            if (a == null || a.isAwaken())
+            Card card = cardList[i] as Card;
+            if (card == null || card.isAwaken())
             {
                 continue;
             }
-            if (!HeroRoadManagerment.Instance.isHaveBySid(a.getEvolveNextSid()))
+            if (!HeroRoadManagerment.Instance.isHaveBySid(card.getEvolveNextSid()))
             {
                 continue;
             }
-            if (HeroRoadManagerment.Instance.map[a.getEvolveNextSid()].conquestCount < HeroRoadManagerment.Instance.map[a.getEvolveNextSid()].sample.getMissionCount())
+            if (HeroRoadManagerment.Instance.map[card.getEvolveNextSid()].conquestCount < HeroRoadManagerment.Instance.map[card.getEvolveNextSid()].sample.getMissionCount())
             {
                 continue;
             }
-            var cardIntimacy = new CardIntimacy(a.sid, 0);
-            allcardIntimacyList.Add(cardIntimacy);
+            allcardIntimacyList.Add(new CardIntimacy(card.sid, 0));
         }
         return allcardIntimacyList;
     }
