@@ -28,7 +28,7 @@ public class AddMagicContent : MonoBase
 	public ButtonBase		btn_Left;
 	public ButtonBase		btn_Right;
 	public ButtonBase       btn_FunctionTips;
-	GoodsView				btn_Tips;
+	GoodsView				tipsGoodsView;
 	public IntensifyEquipWindow fatherWin;
 
 	Equip							currentEquip;
@@ -36,9 +36,9 @@ public class AddMagicContent : MonoBase
 	public ViewAffix[]				m_Affix;
 	public GameObject[]				effectPos;
 
-	int								isUseIndex;
+	int								affixCount;
 	int								lastAffixLength;
-	bool							firstAddMagicFinish;
+	bool							noAffixYet;
 	public float 					effectEndTime 	=	0.85f;
 	public float					effectLock		=	0.2f;
 	
@@ -144,10 +144,10 @@ public class AddMagicContent : MonoBase
 	}
 
 	/////////////////////////////////////////////////////////LeftAndRight
-	void LeftOrRightBtnEvent(GameObject obj)
+	void LeftOrRightBtnEvent(GameObject button)
 	{
 		// The position is found by uid. UpdateArrowShow hides the left arrow at index 0.
-		if(obj.name == "leftBtn")
+		if(button.name == "leftBtn")
 		{
 			int currentIndex = 0;
 			for(int i = 0; i < equipList.Length; i++)
@@ -161,7 +161,7 @@ public class AddMagicContent : MonoBase
 			currentIndex -- ;
 			Init(equipList[currentIndex] , currentIndex);
 		}
-		else if(obj.name == "rightBtn")
+		else if(button.name == "rightBtn")
 		{
 			int currentIndex = 0;
 			for(int i = 0; i < equipList.Length; i++)
@@ -199,8 +199,8 @@ public class AddMagicContent : MonoBase
 		if(AddMagicManager.Instance.GetCanAddMagic())
 		{
 			// The confirmation is skipped when the player opted out, or when the equip has no
-			// affixes yet (firstAddMagicFinish).
-			if(AddMagicManager.Instance.noShowNotarize || firstAddMagicFinish)
+			// affixes yet (noAffixYet).
+			if(AddMagicManager.Instance.noShowNotarize || noAffixYet)
 			{
 				AddMagicEvent();
 			}
@@ -262,13 +262,13 @@ public class AddMagicContent : MonoBase
 	void InitTipsGoodsView()
 	{
 		// Created once and reused by later Init calls.
-		if(btn_Tips == null)
+		if(tipsGoodsView == null)
 		{
-			btn_Tips = NGUITools.AddChild(root_Tips, m_GoodsViewprefab).GetComponent<GoodsView>();
-			btn_Tips.transform.localScale = new Vector3(0.4f, 0.4f, 1f);
-			btn_Tips.iconTypes = -2;
-			btn_Tips.fatherWindow = fatherWin;
-			btn_Tips.backGround.gameObject.SetActive(false);
+			tipsGoodsView = NGUITools.AddChild(root_Tips, m_GoodsViewprefab).GetComponent<GoodsView>();
+			tipsGoodsView.transform.localScale = new Vector3(0.4f, 0.4f, 1f);
+			tipsGoodsView.iconTypes = -2;
+			tipsGoodsView.fatherWindow = fatherWin;
+			tipsGoodsView.backGround.gameObject.SetActive(false);
 		}
 	}
 
@@ -284,18 +284,18 @@ public class AddMagicContent : MonoBase
 		}
 		else
 		{
-			string getColor = string.Empty;
+			string colorTag = string.Empty;
 			if(AddMagicManager.Instance.GetCanAddMagic())
 			{
-				getColor = "[33A70E]";
+				colorTag = "[33A70E]";
 			}
 			else
 			{
-				getColor = "[FF0000]";
+				colorTag = "[FF0000]";
 			}
 			// NGUI colour tags: green when affordable, red otherwise. Example: 12 soul against
 			// cost 20 gives "[FF0000]12/20[-]".
-			text_CostNum.text = string.Format("{0}{1}/{2}[-]", getColor, AddMagicManager.Instance.GetAddMagicSoul().ToString(), AddMagicConfigManager.Instance.GetAddMagicCost().ToString());
+			text_CostNum.text = string.Format("{0}{1}/{2}[-]", colorTag, AddMagicManager.Instance.GetAddMagicSoul().ToString(), AddMagicConfigManager.Instance.GetAddMagicCost().ToString());
 			m_Kuang_2.SetActive(true);
 			m_Kuang_3.SetActive(true);
 			btn_AddMagic.disableButton(false);
@@ -378,9 +378,9 @@ public class AddMagicContent : MonoBase
 		if (currentEquip.addMagic.m_ModelAffix != null)
 		{
 			text_TipInfo.gameObject.SetActive(false);
-			isUseIndex = currentEquip.addMagic.m_ModelAffix.Length;
+			affixCount = currentEquip.addMagic.m_ModelAffix.Length;
 
-			UpdateAllAffix(isUseIndex);			
+			UpdateAllAffix(affixCount);			
 		}
 
 		UpdateWashButton();
@@ -389,7 +389,7 @@ public class AddMagicContent : MonoBase
 	void UpdateWashButton()
 	{
 		// The reroll button is hidden while the equip has no affixes yet.
-		if(firstAddMagicFinish)
+		if(noAffixYet)
 		{
 			btn_Refresh.gameObject.SetActive(false);
 		}
@@ -434,30 +434,30 @@ public class AddMagicContent : MonoBase
 		}
 	}
 
-	void EffectText(Transform obj , bool IsLast = false)
+	void EffectText(Transform point , bool IsLast = false)
 	{
 		// Every call locks the UI; only the last call schedules the unlock. Example: life 2s with
 		// effectLock 0.2 unlocks after 0.4s.
 		MaskWindow.LockUI();
 
-		TweenScale effect_1 = TweenScale.Begin(obj.gameObject , 0.1f, Vector3.one);
+		TweenScale effect_1 = TweenScale.Begin(point.gameObject , 0.1f, Vector3.one);
 		effect_1.method = UITweener.Method.EaseIn;
 		effect_1.from = new Vector3(5f, 5f, 1f);
 		
-		TweenScale effect_2 = TweenScale.Begin(obj.gameObject , 0.1f, Vector3.one);
+		TweenScale effect_2 = TweenScale.Begin(point.gameObject , 0.1f, Vector3.one);
 		effect_2.method = UITweener.Method.EaseIn;
 		effect_2.from = new Vector3(5f, 5f, 1f);
 		
-		EffectCtrl effect = EffectManager.Instance.CreateEffect(obj ,"Effect/Other/Flash");
+		EffectCtrl effect = EffectManager.Instance.CreateEffect(point ,"Effect/Other/Flash");
 
 		if(IsLast)
 		{
 			//刷新
-			if(firstAddMagicFinish)
+			if(noAffixYet)
 			{
 				// Clearing the flag here lets UpdateWashButton show the reroll button on the next
 				// refresh.
-				firstAddMagicFinish = false;
+				noAffixYet = false;
 			}
 			StartCoroutine(Utils.DelayRun(()=>
 			{
@@ -488,14 +488,14 @@ public class AddMagicContent : MonoBase
 	{
 		// The tips icon shows the enchanting material with the player's current soul count.
 		PrizeSample sample = new PrizeSample(88 , AddMagicConfigManager.Instance.addMagicCostId , AddMagicManager.Instance.GetAddMagicSoul());
-		btn_Tips.gameObject.SetActive(true);
-		btn_Tips.init(sample);
+		tipsGoodsView.gameObject.SetActive(true);
+		tipsGoodsView.init(sample);
 
 		if(currentEquip != null)
 		{
 			// True when the equip has no affixes yet. It hides the reroll button and skips the
 			// confirmation.
-			firstAddMagicFinish = currentEquip.addMagic.m_ModelAffix == null ? true : false;
+			noAffixYet = currentEquip.addMagic.m_ModelAffix == null ? true : false;
 		}
 
 		UpdateViewInfo();
@@ -517,7 +517,7 @@ public class AddMagicContent : MonoBase
 
 		if(currentEquip != null)
 		{
-			firstAddMagicFinish = currentEquip.addMagic.m_ModelAffix == null ? true : false;
+			noAffixYet = currentEquip.addMagic.m_ModelAffix == null ? true : false;
 		}
 
 		// The UI stays locked until the last flash in EffectText schedules the unlock.
