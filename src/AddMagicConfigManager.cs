@@ -81,13 +81,13 @@ public class AddMagicConfigManager
 		string[] str = CommonConfigManager.Instance.getStrArray(54);
 		openLv = StringKit.toInt(str[1]);
 
-		string[] strA = str[2].Split(new char[]{'#'});
-		addMagicCostId = StringKit.toInt(strA[0]);
-		addMagicCost = StringKit.toInt(strA[1]);
+		string[] addMagicParts = str[2].Split(new char[]{'#'});
+		addMagicCostId = StringKit.toInt(addMagicParts[0]);
+		addMagicCost = StringKit.toInt(addMagicParts[1]);
 
-		string[] strB = str[3].Split(new char[]{'#'});
-		washCostId = StringKit.toInt(strB[0]);
-		washCost = StringKit.toInt(strB[1]);
+		string[] washParts = str[3].Split(new char[]{'#'});
+		washCostId = StringKit.toInt(washParts[0]);
+		washCost = StringKit.toInt(washParts[1]);
 	}
 	public int GetOpenLv {
 		get {

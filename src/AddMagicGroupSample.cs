@@ -20,10 +20,10 @@ public class AddMagicGroupSample:Sample
 		this.sid = sid;
 		string[] arr = str.Split('|');
 		name = arr[1];
-		string [] sArr = arr[2].Split(new char[]{'#'});
-		for (int i = 0; i < sArr.Length; i++)
+		string [] affixLists = arr[2].Split(new char[]{'#'});
+		for (int i = 0; i < affixLists.Length; i++)
 		{
-			string[] strArr = sArr[i].Split(new char[]{'-'});
+			string[] strArr = affixLists[i].Split(new char[]{'-'});
 			int[] intArr = new int[strArr.Length];
 			for (int j = 0; j < strArr.Length; j++)
 			{
@@ -34,10 +34,10 @@ public class AddMagicGroupSample:Sample
 
 		describe = arr[3].Split(new char[]{'#'});
 
-		string[] sArr2 = arr[4].Split(new char[] { '@' });
-		for (int i = 0; i < sArr2.Length; i++)
+		string[] effectLists = arr[4].Split(new char[] { '@' });
+		for (int i = 0; i < effectLists.Length; i++)
 		{
-			AttrEffect[] effect = AttrEffect.parseAttr(sArr2[i], '#');
+			AttrEffect[] effect = AttrEffect.parseAttr(effectLists[i], '#');
 			effects.Add(i, effect);
 		}
 	}
