@@ -26,8 +26,8 @@ public class AwardService : BaseFPort
     {
         foreach (ErlType item in items.Value)
         {
-            ErlType[] v = (item as ErlArray).Value;
-            PrizeSample prize = new PrizeSample(StringKit.toInt(v[0].getValueString()), StringKit.toInt(v[1].getValueString()), StringKit.toInt(v[2].getValueString()));
+            ErlType[] fields = (item as ErlArray).Value;
+            PrizeSample prize = new PrizeSample(StringKit.toInt(fields[0].getValueString()), StringKit.toInt(fields[1].getValueString()), StringKit.toInt(fields[2].getValueString()));
             award.prizes.Add(prize);
             if (isAddStorage && prize.type == 1)
             {

@@ -44,16 +44,16 @@ public class BaseFPort
 
     protected void CheckIsOK(ErlKVMessage message, CallBack<bool> callback)
     {
-        ErlType arr = message.getValue("value") as ErlType;
+        ErlType value = message.getValue("value") as ErlType;
         // Anything other than "ok" counts as failure. The callback gets false before the alert
         // shows the server text.
-        bool isOk = arr.getValueString() == "ok";
+        bool isOk = value.getValueString() == "ok";
 
         if (callback != null) callback(isOk);
 
         if (!isOk)
         {
-            MessageWindow.ShowAlert(arr.getValueString());
+            MessageWindow.ShowAlert(value.getValueString());
         }
     }
 }
