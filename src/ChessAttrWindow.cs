@@ -28,13 +28,13 @@ public class ChessAttrWindow : WindowBase
     
     void showUI()
     {
-        List<ChessSample> sample  = ChessConfigManager.Instance.loadAllChessConfig();
+        List<ChessSample> samples  = ChessConfigManager.Instance.loadAllChessConfig();
 
-        int len = sample.Count;
+        int len = samples.Count;
         for (int i = 0; i < len; i++)
         {
-            ChessAttrPrefab prefab = NGUITools.AddChild(root, this.prefab).GetComponent<ChessAttrPrefab>();
-            prefab.setData(sample[i]);
+            ChessAttrPrefab row = NGUITools.AddChild(root, prefab).GetComponent<ChessAttrPrefab>();
+            row.setData(samples[i]);
         }
         // Reposition once, after every child has been added, so the grid lays out all rows in
         // config order in a single pass.

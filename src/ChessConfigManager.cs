@@ -25,8 +25,7 @@ public class ChessConfigManager : SampleConfigManager
     {
         if (isSampleSidExist(sid))
         {
-            ChessSample data = getSampleBySid<ChessSample>(sid);
-            return data;
+            return getSampleBySid<ChessSample>(sid);
         }
 
         return null;
@@ -43,9 +42,9 @@ public class ChessConfigManager : SampleConfigManager
         // fewer than 16 entries, and it keeps sid order.
         for (int i = 202001; i <= 202016; i++)
         {
-            ChessSample InfoSample = getChessSampleBySid(i);
-            if (InfoSample != null)
-                data.Add(InfoSample);
+            ChessSample sample = getChessSampleBySid(i);
+            if (sample != null)
+                data.Add(sample);
         }
         return data;
     }
@@ -77,8 +76,7 @@ public class ChessConfigManager : SampleConfigManager
         // by sid range.
         if (isSampleSidExist(sid))
         {
-            ChessResonanceSample data = getSampleBySid<ChessResonanceSample>(sid);
-            return data;
+            return getSampleBySid<ChessResonanceSample>(sid);
         }
         
         return null;
@@ -86,17 +84,17 @@ public class ChessConfigManager : SampleConfigManager
 
     public List<int> getDefaultChessResonanceID()
     {
-        List<int> tmpList = new List<int>();
+        List<int> ids = new List<int>();
 
-        int tmpId = 203001;
+        int sid = 203001;
         // Resonance sids are read in a contiguous run starting at 203001. The first missing sid
         // ends the list, so an entry after a gap is never returned. If 203001 is absent, the list
         // is empty.
-        while (ChessConfigManager.Instance.isSampleSidExist(tmpId))
+        while (ChessConfigManager.Instance.isSampleSidExist(sid))
         {
-            tmpList.Add(tmpId++);
+            ids.Add(sid++);
         }
-        return tmpList;
+        return ids;
     }
     
 }

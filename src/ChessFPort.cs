@@ -238,9 +238,9 @@ public class ChessFPort : BaseFPort
                     // object is destroyed, and ChessWindow is restored if it is open.
                     CloudView.Close();
 					
-					GameObject tmp = GameObject.Find("BattleScreen");
-					if (tmp != null)
-						GameObject.Destroy(tmp);
+					GameObject battleScreen = GameObject.Find("BattleScreen");
+					if (battleScreen != null)
+						GameObject.Destroy(battleScreen);
 						
 					if (UiManager.Instance.getWindow<ChessWindow>() != null)
                     	UiManager.Instance.getWindow<ChessWindow>().restoreScreen();

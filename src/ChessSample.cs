@@ -50,15 +50,15 @@ public class ChessSample : Sample
 
         int moneyCost = StringKit.toInt(strArray[index++]);	            // 金钱消耗
         int diamondCost = StringKit.toInt(strArray[index++]);	            // 水晶消耗
-        int[] tmpCostArray = StringKit.toInArray(strArray[index++]);       // 基础消耗
-        count = tmpCostArray.Length;
+        int[] baseCosts = StringKit.toInArray(strArray[index++]);       // 基础消耗
+        count = baseCosts.Length;
 
         // There is one cost pair per base cost value. The money amount is scaled: moneyCost 100
         // with a base of 5 gives 500. The second entry passes diamondCost and the base value
         // unscaled.
         cost = new PrizeSample[count][];
         for (int i = 0; i < count; i++)
-            cost[i] = new PrizeSample[2] { new PrizeSample(1, 0, moneyCost * tmpCostArray[i]), new PrizeSample(3, diamondCost, tmpCostArray[i]) };
+            cost[i] = new PrizeSample[2] { new PrizeSample(1, 0, moneyCost * baseCosts[i]), new PrizeSample(3, diamondCost, baseCosts[i]) };
 
         temp = strArray[index++].Split('#');
         count = temp.Length;
