@@ -78,8 +78,8 @@ public class DreamlandRolePoint : MonoBase {
 		DreamlandManager DM = DreamlandManager.Instance;
 		// Indices below 4 in finals or 32 in groups show a player. Higher ones are match nodes,
 		// which get the show button unless the node is a replay.
-		int tempMaxIndex = isFinals ? 4 : 32;
-		if ( info.index >= tempMaxIndex && !info.isReplay()) {
+		int firstMatchIndex = isFinals ? 4 : 32;
+		if ( info.index >= firstMatchIndex && !info.isReplay()) {
 			btnShow.gameObject.SetActive (true);
 			if(info.isCanGuess () || info.isCanJiaZhu(DM.getGuessUID())){
 				guessObj.SetActive (true);
@@ -88,8 +88,8 @@ public class DreamlandRolePoint : MonoBase {
 	}
 	private void updateHistoryBtn(){
 		btnHistory.gameObject.SetActive (false);
-		int tempMaxIndex = isFinals ? 4 : 32;
-		if ( info.index >= tempMaxIndex && info.isEndMatch() ) {
+		int firstMatchIndex = isFinals ? 4 : 32;
+		if ( info.index >= firstMatchIndex && info.isEndMatch() ) {
 			btnShow.gameObject.SetActive (false);
 			btnHistory.gameObject.SetActive (true);
 		}
@@ -99,12 +99,12 @@ public class DreamlandRolePoint : MonoBase {
 		btnInfo.gameObject.SetActive(false);
 		labelName.text = string.Empty;
 		labelServer.text = string.Empty;
-		int tempMaxIndex = isFinals ? 4 : 32;
+		int firstMatchIndex = isFinals ? 4 : 32;
 		int groupFinalsRound = isFinals ? info.getFinalsRound() : info.getGroupRound();
 		// The champion node is group round 5 or finals round 2. It shows player info even though
 		// its index is past the threshold.
 		bool isChampion = (groupFinalsRound == (isFinals ? 2 : 5));
-		if(info.index < tempMaxIndex || isChampion){
+		if(info.index < firstMatchIndex || isChampion){
 			btnInfo.gameObject.SetActive(true);
 			// On the champion node the info button moves 85 units down, clear of the portrait.
 			btnInfo.transform.localPosition = isChampion ? new Vector3(0f,-85f,0f) : Vector3.zero;

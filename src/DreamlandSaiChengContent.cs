@@ -23,8 +23,8 @@ public class DreamlandSaiChengContent : dynamicContent {
 	public override void updateItem (GameObject item, int index)
 	{
 		base.updateItem (item, index);
-		DreamlandSaiChengItem script = item.GetComponent<DreamlandSaiChengItem>();
-		script.init(saichengInfo[index],fatherWindow);
+		DreamlandSaiChengItem saiChengItem = item.GetComponent<DreamlandSaiChengItem>();
+		saiChengItem.init(saichengInfo[index],fatherWindow);
 
 	}
 	

@@ -57,8 +57,8 @@ public class DreamlandSaiChengWindow : WindowBase {
 		if (type - 1 < saiChengInfo.Length) {
 			// Opens at count minus fightNum, e.g. 8 matches with fightNum 3 start at item 5. The
 			// content clamps it.
-			int chushi = saiChengInfo[type-1].Length - DreamlandManager.Instance.getMassInfo().fightNum;
-			content.setData (saiChengInfo[type-1],chushi);
+			int startIndex = saiChengInfo[type-1].Length - DreamlandManager.Instance.getMassInfo().fightNum;
+			content.setData (saiChengInfo[type-1],startIndex);
 		} else {
 			content.setData (null);
 		}

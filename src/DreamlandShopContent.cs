@@ -56,7 +56,7 @@ public class DreamlandShopContent : dynamicContent {
 	public override void updateItem (GameObject item, int index)
 	{
 		base.updateItem (item, index);
-		DreamlandShopItem script = item.GetComponent<DreamlandShopItem>();
-		script.init(type == 1 ? huanJingGoods[index] as Goods : yuanShenGoods[index] as Goods,fatherWindow);
+		DreamlandShopItem shopItem = item.GetComponent<DreamlandShopItem>();
+		shopItem.init(type == 1 ? huanJingGoods[index] as Goods : yuanShenGoods[index] as Goods,fatherWindow);
 	}
 }

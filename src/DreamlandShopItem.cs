@@ -58,9 +58,9 @@ public class DreamlandShopItem : MonoBase {
 		if (goods.getGoodsMaxBuyCount () == 0) {
 			limit.text = Language ("s02802");
 		} else {
-			int temp = goods.getGoodsMaxBuyCount () - goods.getNowBuyNum ();
-			limit.text = Language("s02803")+temp+"/"+goods.getGoodsMaxBuyCount ();
-			buttonScale.disableButton(temp <= 0 );
+			int remaining = goods.getGoodsMaxBuyCount () - goods.getNowBuyNum ();
+			limit.text = Language("s02803")+remaining+"/"+goods.getGoodsMaxBuyCount ();
+			buttonScale.disableButton(remaining <= 0 );
 		}
 
 	}

@@ -36,10 +36,10 @@ public class DreamlandShopWindow : WindowBase {
         }
         // Tab 0 shows the first currency and any other value the second, so the icon follows
         // shopType as set by the tab handler.
-        PrizeSample pd = new PrizeSample(3, (shopType == 0 ? (DreamlandConfigManager.Instance.huanjingbiSid) : DreamlandConfigManager.Instance.yuanShenJuanSid), 1);
+        PrizeSample currency = new PrizeSample(3, (shopType == CONST_SHOP_1 ? (DreamlandConfigManager.Instance.huanjingbiSid) : DreamlandConfigManager.Instance.yuanShenJuanSid), 1);
         view.clean();
-        view.init(pd);
-        num.text = "x" +StorageManagerment.Instance.getPropNum(pd.pSid).ToString();
+        view.init(currency);
+        num.text = "x" +StorageManagerment.Instance.getPropNum(currency.pSid).ToString();
     }
     public override void tapButtonEventBase(GameObject gameObj, bool enable)
     {
@@ -52,13 +52,13 @@ public class DreamlandShopWindow : WindowBase {
         }
         if (gameObj.name == "buttonHuanJingBi")
         {
-            shopType = 0;
+            shopType = CONST_SHOP_1;
             content.initHuanJingBi();
             updateUI();
         }
         else if (gameObj.name == "buttonYuanShen")
         {
-            shopType = 1;
+            shopType = CONST_SHOP_2;
             content.initYuanShen();
             updateUI();
         }
