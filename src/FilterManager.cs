@@ -7,15 +7,15 @@ public class FilterManager
 	/// </summary>
 	public static ArrayList GetFilterArray(ArrayList list,FilterHander filterHander)
 	{
-		ArrayList arrayList = new ArrayList ();
+		ArrayList accepted = new ArrayList ();
 		
 		foreach (var item in list) {
 			if(filterHander(item))
 			{
-				arrayList.Add(item);		
+				accepted.Add(item);		
 			}
 		}
-		return arrayList;
+		return accepted;
 	}
 	
 	public delegate bool FilterHander(object  obj );

@@ -37,17 +37,17 @@ public class FilterPlayerManagerment
 	{
 		// Cleared first because every stored uid is requested again below.
 		lists.Clear();
-		string fliterArr = PlayerPrefs.GetString ("FilterPlayerData");
-		string[] temArr = fliterArr.Split ('#');
+		string filterData = PlayerPrefs.GetString ("FilterPlayerData");
+		string[] entries = filterData.Split ('#');
 		FriendsFPort port = FPortManager.Instance.getFPort ("FriendsFPort") as FriendsFPort;
-		if(temArr.Length<2)
+		if(entries.Length<2)
 		{
 			return;
 		}
 		
 		// Starts at 1 to skip the header segment.
-		for (int i = 1; i < temArr.Length; i++) {
-			port.findFriendFilter(0,temArr[i],null);
+		for (int i = 1; i < entries.Length; i++) {
+			port.findFriendFilter(0,entries[i],null);
 		}
 	}
 	
@@ -64,9 +64,9 @@ public class FilterPlayerManagerment
 	
 	public bool checkIsFilter(string uid)
 	{
-		string fliterArr = PlayerPrefs.GetString ("FilterPlayerData");
-		string[] temArr = fliterArr.Split ('#');
-		foreach (var item in temArr) {
+		string filterData = PlayerPrefs.GetString ("FilterPlayerData");
+		string[] entries = filterData.Split ('#');
+		foreach (var item in entries) {
 			if(item == uid)
 				return true;
 		}
@@ -107,17 +107,17 @@ public class FilterPlayerManagerment
 	
 	public  void cancelFilter(string uid)
 	{
-		string fliterArr = PlayerPrefs.GetString ("FilterPlayerData");
-		string[] temArr = fliterArr.Split ('#');
+		string filterData = PlayerPrefs.GetString ("FilterPlayerData");
+		string[] entries = filterData.Split ('#');
 		// Rebuilds the string from the header, dropping every segment equal to uid, then reloads
 		// all profiles.
-		fliterArr = "0000";
-		for (int i = 1;i < temArr.Length; i++) {
-			if(temArr[i] == uid)
+		filterData = "0000";
+		for (int i = 1;i < entries.Length; i++) {
+			if(entries[i] == uid)
 				continue;
-			fliterArr += "#" + temArr[i];
+			filterData += "#" + entries[i];
 		}
-		PlayerPrefs.SetString ("FilterPlayerData", fliterArr);
+		PlayerPrefs.SetString ("FilterPlayerData", filterData);
 		getFilterData ();
 	}
 	
@@ -127,8 +127,6 @@ public class FilterPlayerManagerment
 		{
 			return ;
 		}
-		
-		int len = ea.Value.Length;
 		
 		{
 			FriendInfo friendsInfo;

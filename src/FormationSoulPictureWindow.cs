@@ -128,8 +128,8 @@ public class FormationSoulPictureWindow : WindowBase
         for (int i = 0; i < mSouls.Count; i++)
         {
             FormationSoul soul = mSouls[i];
-            FormationSoulFettersCardSample s = FormationSoulFettersCardConfigManager.Instance.getCardFettersSampleBySid(soul.sid);
-            if (s != null && s.fetters.Length == _fettersCount)
+            FormationSoulFettersCardSample fettersSample = FormationSoulFettersCardConfigManager.Instance.getCardFettersSampleBySid(soul.sid);
+            if (fettersSample != null && fettersSample.fetters.Length == _fettersCount)
             {
                 souls.Add(soul);
             }

@@ -164,8 +164,8 @@ public class FormationSoulReturnWindow : WindowBase
             // details for the third refund entry. Only props have a detail window. Coin and gem
             // entries just release the UI.
             PrizeSample[] prizes = mFormationSoul.formationSoulSample.getReturnCost(mFormationSoul.level, mFormationSoul.evoLevel);
-            string[] strs = gameObj.name.Split('_');
-            int index = StringKit.toInt(strs[1]);
+            string[] parts = gameObj.name.Split('_');
+            int index = StringKit.toInt(parts[1]);
             if (prizes.Length > index && prizes[index].type == (int)Goods.TYPE.PROP)
             {
                 Prop prop = PropManagerment.Instance.createProp(prizes[index].pSid);
@@ -196,10 +196,10 @@ public class FormationSoulReturnWindow : WindowBase
                     {
                         // After the server succeeds, the stored copy is reset to level 0 and
                         // evolution 0 to match. The window then closes.
-                        FormationSoul fs = StorageManagerment.Instance.getFormationSoulByUid(mFormationSoul.uid);
+                        FormationSoul stored = StorageManagerment.Instance.getFormationSoulByUid(mFormationSoul.uid);
 
-                        fs.level = 0;
-                        fs.evoLevel = 0;
+                        stored.level = 0;
+                        stored.evoLevel = 0;
 
                         MessageWindow.ShowAlert(Language("formationSoul_89"));
                         finishWindow();
@@ -283,8 +283,7 @@ public class FormationSoulReturnWindow : WindowBase
             }
 
 
-            string skillIconBg = QualityManagerment.qualityIDToIconSpriteName(mFormationSoul.getQualityId());
-            mSprSoulBg.spriteName = skillIconBg;
+            mSprSoulBg.spriteName = QualityManagerment.qualityIDToIconSpriteName(mFormationSoul.getQualityId());
             ResourcesManager.Instance.LoadAssetBundleTexture("texture/icon/icon_" + mFormationSoul.formationSoulSample.iconId, mTextureSoulIcon);
             mLabLevel.text = "Lv." + mFormationSoul.level;
             mLabName.text = mFormationSoul.formationSoulSample.name;

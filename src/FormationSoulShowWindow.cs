@@ -343,7 +343,7 @@ public class FormationSoulShowWindow : WindowBase
 
         for (int i = 0; i < counts; ++i)
         {
-            GameObject obj = NGUITools.AddChild(mTransAddtional.gameObject, mPrefabAddtionalItem);
+            GameObject row = NGUITools.AddChild(mTransAddtional.gameObject, mPrefabAddtionalItem);
             string str = string.Empty;
 			
             if(!mFormationSoul.isStructureSoul())
@@ -383,13 +383,13 @@ public class FormationSoulShowWindow : WindowBase
             {
                 // Rows are numbered from 1. Owned spirits use the active style and others the
                 // plain style.
-                obj.GetComponent<FormationSoulDetailAddtionalItem>().showActive(i + 1, str);
+                row.GetComponent<FormationSoulDetailAddtionalItem>().showActive(i + 1, str);
             }
             else
             {
-                obj.GetComponent<FormationSoulDetailAddtionalItem>().showNormal(i + 1, str);
+                row.GetComponent<FormationSoulDetailAddtionalItem>().showNormal(i + 1, str);
             }
-            mAddtionalAttrList.Add(obj);
+            mAddtionalAttrList.Add(row);
         }
 
         mTransAddtional.gameObject.GetComponent<UITable>().Reposition();
