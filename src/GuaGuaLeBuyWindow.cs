@@ -29,7 +29,7 @@ public class GuaGuaLeBuyWindow : WindowBase {
 	/// <summary>
 	///递加 递减的值
 	/// </summary>
-	private int setp = 1;
+	private int step = 1;
 	/// <summary>
 	/// 当前值
 	/// </summary>
@@ -50,7 +50,7 @@ public class GuaGuaLeBuyWindow : WindowBase {
 		msg = new MessageHandle ();
 		msg.type = 1;
 
-		setp = 1;
+		step = 1;
         max = numberMax;
         min = numberMin;
         now = 1;
@@ -96,7 +96,7 @@ public class GuaGuaLeBuyWindow : WindowBase {
 
 			updateDisplayeNumber ();
 		} else {
-			now += setp;
+			now += step;
 			updateDisplayeNumber ();
 		}
 		coverDistanceToOne ();
@@ -108,7 +108,7 @@ public class GuaGuaLeBuyWindow : WindowBase {
 		if (now <= min) {
 			updateDisplayeNumber ();
 		} else {
-			now -= setp;
+			now -= step;
 			updateDisplayeNumber();
 		
 		}

@@ -52,10 +52,10 @@ public class GuaGuaLeContent : MonoBase
 
         int[] time = notice.getTimeLimit();
 
-        ActiveTime ac = notice.getActiveTime();
+        ActiveTime activeTime = notice.getActiveTime();
         string dateFormat = LanguageConfigManager.Instance.getLanguage("notice04");
 
-        _activeTimeLabel.text = Language("GuaGuaLe1", TimeKit.dateToFormat(ac.getStartTime(), dateFormat), TimeKit.dateToFormat(ac.getEndTime(), dateFormat));
+        _activeTimeLabel.text = Language("GuaGuaLe1", TimeKit.dateToFormat(activeTime.getStartTime(), dateFormat), TimeKit.dateToFormat(activeTime.getEndTime(), dateFormat));
         
         DsiplayAwards(fatherWindow);
 
@@ -73,8 +73,8 @@ public class GuaGuaLeContent : MonoBase
         for (int i = 1; i < _info.PrizeList.Length; i++)
         {
             var go = NGUITools.AddChild(_displayAwardsContent, _awardsDisplayerPrefab);
-            var comp = go.GetComponent<GuaGuaLeContentAwardsDsiplayer>();
-            comp.Init(i - 1, _info.PrizeList[i], _info.LottoryIconID, _info.QualityID, fatherWindow);
+            var displayer = go.GetComponent<GuaGuaLeContentAwardsDsiplayer>();
+            displayer.Init(i - 1, _info.PrizeList[i], _info.LottoryIconID, _info.QualityID, fatherWindow);
         }
 
         _displayAwardsContent.GetComponent<UIGrid>().Reposition();

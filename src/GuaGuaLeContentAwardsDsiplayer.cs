@@ -16,7 +16,7 @@ public class GuaGuaLeContentAwardsDsiplayer : MonoBase
     /// Index 0 gets the red style and 1 the purple style; any other index keeps the prefab's
     /// sprites.
     /// </summary>
-    public void Init(int awardsIndex, PrizeSample[] prizes, int iconID, int quliatyID, WindowBase fatherWindow)
+    public void Init(int awardsIndex, PrizeSample[] prizes, int iconID, int qualityID, WindowBase fatherWindow)
     {
         if (awardsIndex == 0)
         {
@@ -42,21 +42,21 @@ public class GuaGuaLeContentAwardsDsiplayer : MonoBase
         for (int i = 0; i < prizes.Length; i++)
         {
             var go = NGUITools.AddChild(_displayContent, _goodsViewPrefab);
-            var comp = go.GetComponent<GoodsView>();
-            comp.iconTypes = -1;
-            comp.fatherWindow = fatherWindow;
-            comp.init(prizes[i]);
-            comp.transform.localScale = Vector3.one * 0.65f;
+            var goodsView = go.GetComponent<GoodsView>();
+            goodsView.iconTypes = -1;
+            goodsView.fatherWindow = fatherWindow;
+            goodsView.init(prizes[i]);
+            goodsView.transform.localScale = Vector3.one * 0.65f;
 
-            // Prizes of type -1 take their frame and icon from quliatyID and iconID, and a click
+            // Prizes of type -1 take their frame and icon from qualityID and iconID, and a click
             // shows an alert instead of the usual goods behaviour.
             if (prizes[i].type == -1)
             {
-                comp.backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(quliatyID);
+                goodsView.backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(qualityID);
 
-                ResourcesManager.Instance.LoadAssetBundleTexture("texture/icon/icon_" + iconID, comp.icon);
+                ResourcesManager.Instance.LoadAssetBundleTexture("texture/icon/icon_" + iconID, goodsView.icon);
 
-                comp.onClickCallback = () =>
+                goodsView.onClickCallback = () =>
                 {
                     MessageWindow.ShowAlert(Language("GuaGuaLe5"));
                 };

@@ -9,25 +9,25 @@ public class GuaGuaLeDoubleWindow : WindowBase {
     //数据是 从小到大
     public void Init(ErlArray arr, int num) {
         for (int i = 0; i < arr.Length; i++) {
-            ErlArray temp = arr.Value[i] as ErlArray;
-            switch (temp.Value[0].getValueString()) { 
+            ErlArray entry = arr.Value[i] as ErlArray;
+            switch (entry.Value[0].getValueString()) { 
                 case "0":
-                    allLable[i].text = "X" + temp.Value[1].getValueString();
+                    allLable[i].text = "X" + entry.Value[1].getValueString();
                     break;
                 case "1":
-                    allLable[i].text = "X" + temp.Value[1].getValueString();
+                    allLable[i].text = "X" + entry.Value[1].getValueString();
                     break;
                 case "2":
-                    allLable[i].text = "X" + temp.Value[1].getValueString();
+                    allLable[i].text = "X" + entry.Value[1].getValueString();
                     break;
                 case "3":
-                    allLable[i].text = "X" + temp.Value[1].getValueString();
+                    allLable[i].text = "X" + entry.Value[1].getValueString();
                     break;
                 case "4":
-                    allLable[i].text = "X" + temp.Value[1].getValueString();
+                    allLable[i].text = "X" + entry.Value[1].getValueString();
                     break;
                 case "5":
-                    allLable[i].text = "X" + temp.Value[1].getValueString();
+                    allLable[i].text = "X" + entry.Value[1].getValueString();
                     break;
                 default:
                     break;

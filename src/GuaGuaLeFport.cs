@@ -58,11 +58,11 @@ public class GuaGuaLeFPort : BaseFPort
         access(message);
     }
 
-    private CallBack<ErlArray> _getPckCallback;
+    private CallBack<ErlArray> _getPackCallback;
 
     public void GetPack(int noticeID, CallBack<ErlArray> callback)
     {
-        _getPckCallback = callback;
+        _getPackCallback = callback;
 
         ErlKVMessage message = new ErlKVMessage("/yxzh/lottery_port/get_pack");
         message.addValue("sid", new ErlInt(noticeID));
@@ -106,7 +106,7 @@ public class GuaGuaLeFPort : BaseFPort
                 CheckValue(message, _getHistoryCallback);
                 break;
             case "get_pack":
-                CheckValue(message, _getPckCallback);
+                CheckValue(message, _getPackCallback);
                 break;
             case "buy_lotter":
                 CheckIsOK(message, _buyLotteryCallback);

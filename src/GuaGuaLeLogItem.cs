@@ -18,20 +18,20 @@ public class GuaGuaLeLogItem : MonoBase
         for (int i = 0; i < PrizeList.Length; i++)
         {
             var go = NGUITools.AddChild(_logContentRoot, _goodsViewPrefab);
-            var comp = go.GetComponent<GoodsView>();
-            comp.iconTypes = -1;
-            comp.fatherWindow = window;
-            comp.init(PrizeList[i]);
-            comp.transform.localScale = Vector3.one * 0.65f;
+            var goodsView = go.GetComponent<GoodsView>();
+            goodsView.iconTypes = -1;
+            goodsView.fatherWindow = window;
+            goodsView.init(PrizeList[i]);
+            goodsView.transform.localScale = Vector3.one * 0.65f;
 
             // Type -1 prizes use the lottery quality frame and icon, and a click shows an alert.
             if (PrizeList[i].type == -1)
             {
-                comp.backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(lottoryQuality);
+                goodsView.backGround.spriteName = QualityManagerment.qualityIDToIconSpriteName(lottoryQuality);
 
-                ResourcesManager.Instance.LoadAssetBundleTexture("texture/icon/icon_" + lottoryIcon, comp.icon);
+                ResourcesManager.Instance.LoadAssetBundleTexture("texture/icon/icon_" + lottoryIcon, goodsView.icon);
 
-                comp.onClickCallback = () =>
+                goodsView.onClickCallback = () =>
                 {
                     MessageWindow.ShowAlert(Language("GuaGuaLe5"));
                 };

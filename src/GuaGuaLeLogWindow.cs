@@ -13,14 +13,14 @@ public class GuaGuaLeLogWindow : WindowBase
         {
             for (int i = 0; i < data.Value.Length; i++)
             {
-                ErlArray tempArr = data.Value[i] as ErlArray;
+                ErlArray entry = data.Value[i] as ErlArray;
 
                 var goItem = NGUITools.AddChild(_logContentRoot, _logItemPrefab);
-                var compItem = goItem.GetComponent<GuaGuaLeLogItem>();
+                var logItem = goItem.GetComponent<GuaGuaLeLogItem>();
 
-                int time = StringKit.toInt(tempArr.Value[0].getValueString());
+                int time = StringKit.toInt(entry.Value[0].getValueString());
 
-                string groupID = tempArr.Value[1].getValueString();
+                string groupID = entry.Value[1].getValueString();
 
 				string dateFormat = Language("GuaGuaLe22");
 
@@ -30,7 +30,7 @@ public class GuaGuaLeLogWindow : WindowBase
 
                 string desc = Language("GuaGuaLe30" + groupID, TimeKit.dateToFormat(time, dateFormat));
 
-                compItem.Init(desc, info.QualityID, info.LottoryIconID, prize, this);
+                logItem.Init(desc, info.QualityID, info.LottoryIconID, prize, this);
             }
             // One reposition after all rows are added.
             _logContentRoot.GetComponent<UIGrid>().repositionNow = true;
