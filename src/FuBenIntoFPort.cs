@@ -42,7 +42,7 @@ public class FuBenIntoFPort : BaseFPort
         Application.LoadLevel(MissionSampleManager.Instance.getMissionSampleBySid(sid).scene);
     }
 
-    // Dreamland: a battle of that type (0 a replay) in the battle scene; the callback fetches what it plays.
+    // A battle of that type (0 a replay) in the battle scene; the callback fetches what it plays.
     public static int battleType;
 
     public static void intoBattle(int type, CallBack callback)

@@ -77,7 +77,7 @@ public class Goods
         return isShowInMytical;
     }
 
-    // FormationSoul: the prize types of money, RMB and props
+    // The prize types of money, RMB and props
     public enum TYPE
     {
         COIN = 1,

@@ -81,10 +81,10 @@ public class GoodsView : MonoBase
         Destroy(GetComponent<UnityEngine.BoxCollider>());
     }
 
-    // OnlineAward: where a prize's quality effect shows; the owner of the view turns it on and off.
+    // Where a prize's quality effect shows; the owner of the view turns it on and off.
     public UnityEngine.GameObject qualityEffectPoint;
 
-    // Dreamland: a shop's goods, as what it sells; clean empties the view before it is filled again.
+    // A shop's goods, as what it sells; clean empties the view before it is filled again.
     public void init(Goods goods)
     {
         init(goods.getPrize());
@@ -98,7 +98,7 @@ public class GoodsView : MonoBase
         lblCount.gameObject.SetActive(true);
     }
 
-    // TeamFB: a card, in its quality frame with its job and star row, which start hidden; the
+    // A card, in its quality frame with its job and star row, which start hidden; the
     // callers that want the bare picture hide them again.
     public UnityEngine.GameObject starsObjs;
     public UISprite jobSprite;
