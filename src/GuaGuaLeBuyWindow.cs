@@ -62,7 +62,7 @@ public class GuaGuaLeBuyWindow : WindowBase {
 
         number.text = string.Empty + numberMax;
 
-        updateDisplayeNumber();
+        updateDisplayNumber();
     }
 
     protected override void begin()
@@ -94,10 +94,10 @@ public class GuaGuaLeBuyWindow : WindowBase {
 		// Stops at max; with a step of 1 the count cannot pass it.
 		if (now >= max) {
 
-			updateDisplayeNumber ();
+			updateDisplayNumber ();
 		} else {
 			now += step;
-			updateDisplayeNumber ();
+			updateDisplayNumber ();
 		}
 		coverDistanceToOne ();
 	}
@@ -106,10 +106,10 @@ public class GuaGuaLeBuyWindow : WindowBase {
 	//减1
 	private void reduceNumber(){
 		if (now <= min) {
-			updateDisplayeNumber ();
+			updateDisplayNumber ();
 		} else {
 			now -= step;
-			updateDisplayeNumber();
+			updateDisplayNumber();
 		
 		}
 		coverDistanceToOne ();
@@ -122,12 +122,12 @@ public class GuaGuaLeBuyWindow : WindowBase {
             finishWindow(); 
 		} else if (gameObj.name == "min") {
 			now = min;
-			updateDisplayeNumber ();
+			updateDisplayNumber ();
 			coverDistanceToOne ();
 			MaskWindow.UnlockUI();
 		}else if (gameObj.name == "max") {
 			now = max ;
-			updateDisplayeNumber();
+			updateDisplayNumber();
 			coverDistanceToOne ();
 			MaskWindow.UnlockUI();
 		} else if (gameObj.name == "add") {
@@ -169,11 +169,11 @@ public class GuaGuaLeBuyWindow : WindowBase {
 
 		now = newValue;
 
-		updateDisplayeNumber ();
+		updateDisplayNumber ();
 
 	}
 
-	private void updateDisplayeNumber(){
+	private void updateDisplayNumber(){
 		numberText.text = now+string.Empty;
         if (now == max)
         {

@@ -57,7 +57,7 @@ public class GuaGuaLeContent : MonoBase
 
         _activeTimeLabel.text = Language("GuaGuaLe1", TimeKit.dateToFormat(activeTime.getStartTime(), dateFormat), TimeKit.dateToFormat(activeTime.getEndTime(), dateFormat));
         
-        DsiplayAwards(fatherWindow);
+        DisplayAwards(fatherWindow);
 
         _enterButton.fatherWindow = fatherWindow;
         _enterButton.onClickEvent = ClickEnterButton;
@@ -66,7 +66,7 @@ public class GuaGuaLeContent : MonoBase
     }
 
 
-    private void DsiplayAwards(WindowBase fatherWindow)
+    private void DisplayAwards(WindowBase fatherWindow)
     {
         // PrizeList[0] is not shown as a tier. Entry i is shown with index i-1, so PrizeList[1]
         // gets the index-0 style and label.
