@@ -135,11 +135,11 @@ public class HappySundayWindow : WindowBase
     {
         // Type 19 builds weekday rows from local samples; type 30 asks the server for rebate goods
         // first.
-        if (notice.getSample().type == 19)
+        if (notice.getSample().type == NoticeSample.TYPE_HAPPY_SUNDAY)
         {
             HappySundayManagerment.Instance.InitData(new CallBack(onReceiveInit));
         }
-        else if (notice.getSample().type == 30)
+        else if (notice.getSample().type == NoticeSample.TYPE_CONSUME_REBATE)
         {
             FPortManager.Instance.getFPort<NoticeActiveGetFPort>().access(notice.sid,
                 new CallBack(() =>
@@ -187,7 +187,7 @@ public class HappySundayWindow : WindowBase
         ResourcesManager.Instance.LoadAssetBundleTexture("texture/normal/piaodai", this.textureBgs[1]);
 
         
-        if (notice.getSample().type == 19)
+        if (notice.getSample().type == NoticeSample.TYPE_HAPPY_SUNDAY)
         {
 
             ResourcesManager.Instance.LoadAssetBundleTexture("texture/happySunday/happySunday",
@@ -196,7 +196,7 @@ public class HappySundayWindow : WindowBase
             info2.SetActive(true);
             recharge.SetActive(false);
         }
-        else if (notice.getSample().type == 30)
+        else if (notice.getSample().type == NoticeSample.TYPE_CONSUME_REBATE)
         {
 
             ResourcesManager.Instance.LoadAssetBundleTexture("texture/happySunday/title",

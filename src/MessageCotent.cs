@@ -70,14 +70,14 @@ public class MessageCotent : OpenWindowOnClick {
 
 		string name=null;
 		if(ch.channelType==3){
-			string tmp=null;
+			string prefix=null;
 			if(ch.friendReceiveUid==UserManager.Instance.self.uid){
-				tmp = LanguageConfigManager.Instance.getLanguage("chat12");
+				prefix = LanguageConfigManager.Instance.getLanguage("chat12");
 				name=ch.name+job;
 			}
 			else{
-				tmp = LanguageConfigManager.Instance.getLanguage("chat11");
-				name=tmp+ch.friendReceiveName+job;
+				prefix = LanguageConfigManager.Instance.getLanguage("chat11");
+				name=prefix+ch.friendReceiveName+job;
 			}
 
 		}else{

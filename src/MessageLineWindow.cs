@@ -64,18 +64,18 @@ public class MessageLineWindow : WindowBase
 
         if (!string.IsNullOrEmpty(msg))
         {
-            GameObject obj = Instantiate(sample.gameObject) as GameObject;
-            obj.transform.parent = objRoot.transform;
-            obj.transform.localPosition = new Vector3(0, -600, 0);
-            obj.transform.localScale = Vector3.one;
+            GameObject lineObj = Instantiate(sample.gameObject);
+            lineObj.transform.parent = objRoot.transform;
+            lineObj.transform.localPosition = new Vector3(0, -600, 0);
+            lineObj.transform.localScale = Vector3.one;
 
-            msgLineCtrl ctrl = obj.GetComponent<msgLineCtrl>();
+            msgLineCtrl ctrl = lineObj.GetComponent<msgLineCtrl>();
             // Target y is slot times -70, so slot 2 sits at -140; the line starts off-screen at
             // -600.
             ctrl.Initialize(this, nextLine * yPos, msg);
             // The callback runs before activation, so it can adjust the line first.
             if (callback != null) callback(ctrl);
-            obj.SetActive(true);
+            lineObj.SetActive(true);
 
             // From the fifth line on, the oldest child is destroyed and new lines reuse slot 4 at
             // y -280.

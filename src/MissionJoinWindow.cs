@@ -87,8 +87,8 @@ public class MissionJoinWindow : WindowBase
             throw new Exception(GetType() + " m_sid is 0!");
         }
 
-        MissionSample mss = MissionSampleManager.Instance.getMissionSampleBySid(m_sid);
-        int chapterType = ChapterSampleManager.Instance.getChapterSampleBySid(mss.chapterSid).type;
+        MissionSample missionSample = MissionSampleManager.Instance.getMissionSampleBySid(m_sid);
+        int chapterType = ChapterSampleManager.Instance.getChapterSampleBySid(missionSample.chapterSid).type;
         // Missions in chapters of type 101 never start a battle from here.
         if (chapterType != 101)
         {

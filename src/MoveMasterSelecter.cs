@@ -24,14 +24,14 @@ public class MoveMasterSelecter : BaseSelecter
 		{
 			return null;
 		}
-		CharacterData characterData = null;
+		CharacterData player = null;
 		// The first living player in getPlayers order wins.
 		for (int i = 0; i < players.Count; i++)
 		{
-			characterData = players[i];
-			if (!characterData.isDead())
+			player = players[i];
+			if (!player.isDead())
 			{
-				return characterData;
+				return player;
 			}
 		}
 		return null;
