@@ -29,10 +29,10 @@ public class OnlineAwardButton : MonoBase
 		this.good.init(prize);
 		this.good.icon.width = 120;
 		this.good.icon.height = 120;
-		string b = this.good.backGround.spriteName;
+		string backSprite = this.good.backGround.spriteName;
 		// A first-tier quality background gets the alternate frame. Every other tier shares the
 		// other frame.
-		if (b.StartsWith("qualityIconBack1"))
+		if (backSprite.StartsWith("qualityIconBack1"))
 		{
 			this.good.backGround.spriteName = "onlneAwardBG2";
 		}
@@ -51,8 +51,8 @@ public class OnlineAwardButton : MonoBase
 		}
 		this.name.text = prize.getPrizeName();
 		int onlineTime = OnlineAwardManager.Instance.getOnlineTime();
-		int onlineTime2 = onlineAward.getSample().getOnlineTime();
-		if (onlineTime >= onlineTime2)
+		int neededTime = onlineAward.getSample().getOnlineTime();
+		if (onlineTime >= neededTime)
 		{
 			this.get.SetActive(true);
 			if (this.good.qualityEffectPoint != null)
@@ -71,7 +71,7 @@ public class OnlineAwardButton : MonoBase
 			this.leftTime.gameObject.SetActive(true);
 			// Times are in seconds and are scaled to milliseconds for the formatter. For example,
 			// a gift needing 300 s with 120 s online shows 180 s left.
-			this.leftTime.text = TimeKit.timeTransform(((double)(onlineTime2 - onlineTime) * 1000.0), 1000.0);
+			this.leftTime.text = TimeKit.timeTransform(((neededTime - onlineTime) * 1000.0), 1000.0);
 			// The timer is created once and reused if init runs again.
 			if (this.timer == null)
 			{
@@ -85,8 +85,8 @@ public class OnlineAwardButton : MonoBase
 	private void updateTime()
 	{
 		int onlineTime = OnlineAwardManager.Instance.getOnlineTime();
-		int onlineTime2 = this.onlineAward.getSample().getOnlineTime();
-		if (onlineTime >= onlineTime2)
+		int neededTime = this.onlineAward.getSample().getOnlineTime();
+		if (onlineTime >= neededTime)
 		{
 			this.get.SetActive(true);
 			this.leftTime.gameObject.SetActive(false);
@@ -100,7 +100,7 @@ public class OnlineAwardButton : MonoBase
 		}
 		else
 		{
-			this.leftTime.text = TimeKit.timeTransform(((double)(onlineTime2 - onlineTime) * 1000.0), 1000.0);
+			this.leftTime.text = TimeKit.timeTransform(((neededTime - onlineTime) * 1000.0), 1000.0);
 		}
 	}
 

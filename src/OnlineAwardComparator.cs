@@ -5,9 +5,9 @@ public class OnlineAwardComparator : Comparator
 {
 	public int compare(object o1, object o2)
 	{
-		OnlineAward onlineAward = o1 as OnlineAward;
-		OnlineAward onlineAward2 = o2 as OnlineAward;
-		if (onlineAward.getSample().getOnlineTime() > onlineAward2.getSample().getOnlineTime())
+		OnlineAward first = o1 as OnlineAward;
+		OnlineAward second = o2 as OnlineAward;
+		if (first.getSample().getOnlineTime() > second.getSample().getOnlineTime())
 		{
 			return 1;
 		}

@@ -12,7 +12,7 @@ public class OnlineAwardManager
 
 	private int limitLevel;
 
-	private int limiteGuide;
+	private int limitGuide;
 
 	private bool isOpen;
 
@@ -32,12 +32,12 @@ public class OnlineAwardManager
 	{
 		// Function 3's config is "level|guide". For example, "10|5" gives limit level 10 and guide
 		// step 5. Fewer than two fields throws here.
-		string[] array = OpenFunctionConfigManager.Instance.getFunctionData(3).Split(new char[]
+		string[] fields = OpenFunctionConfigManager.Instance.getFunctionData(3).Split(new char[]
 		{
 			'|'
 		});
-		this.limitLevel = StringKit.toInt(array[0]);
-		this.limiteGuide = StringKit.toInt(array[1]);
+		this.limitLevel = StringKit.toInt(fields[0]);
+		this.limitGuide = StringKit.toInt(fields[1]);
 	}
 
 	public int getLimitLevel()
@@ -47,7 +47,7 @@ public class OnlineAwardManager
 
 	public int getLimitGuide()
 	{
-		return this.limiteGuide;
+		return this.limitGuide;
 	}
 
 	public void getInfo(CallBack callBack)
@@ -136,7 +136,7 @@ public class OnlineAwardManager
 
 	public bool isNewUser()
 	{
-		return UserManager.Instance.self.getUserLevel() >= this.limitLevel || GuideManager.Instance.isOverStep(this.limiteGuide);
+		return UserManager.Instance.self.getUserLevel() >= this.limitLevel || GuideManager.Instance.isOverStep(this.limitGuide);
 	}
 
 	public void getAward(OnlineAward onlineAward, CallBack callBack)
@@ -197,14 +197,14 @@ public class OnlineAwardManager
 		this.isOpen = true;
 		this.startTime = StringKit.toInt(array.Value[0].getValueString());
 		this.onlineTime = StringKit.toInt(array.Value[1].getValueString());
-		ErlType erlType = array.Value[2];
+		ErlType claimed = array.Value[2];
 		this.sids.Clear();
-		if (erlType is ErlArray)
+		if (claimed is ErlArray)
 		{
-			ErlArray erlArray = erlType as ErlArray;
-			for (int i = 0; i < erlArray.Value.Length; i++)
+			ErlArray claimedSids = claimed as ErlArray;
+			for (int i = 0; i < claimedSids.Value.Length; i++)
 			{
-				this.sids.Add(StringKit.toInt(erlArray.Value[i].getValueString()));
+				this.sids.Add(StringKit.toInt(claimedSids.Value[i].getValueString()));
 			}
 		}
 		return this;

@@ -43,10 +43,10 @@ public class OnlineAwardWindow : WindowBase
 		this.items = new OnlineAwardItem[noGetOnlineAwards.Length];
 		for (int i = 0; i < noGetOnlineAwards.Length; i++)
 		{
-			GameObject gameObject = NGUITools.AddChild(this.content, this.contentPrefab);
+			GameObject row = NGUITools.AddChild(this.content, this.contentPrefab);
 			// Rows stack downward, 160 units apart.
-			gameObject.transform.localPosition = new Vector3(0f, (float)(-160 * i), 0f);
-			this.items[i] = gameObject.GetComponent<OnlineAwardItem>();
+			row.transform.localPosition = new Vector3(0f, -160 * i, 0f);
+			this.items[i] = row.GetComponent<OnlineAwardItem>();
 			this.items[i].init(this, noGetOnlineAwards[i]);
 		}
 	}
@@ -72,16 +72,14 @@ public class OnlineAwardWindow : WindowBase
 	{
 		this.timeLabel.text = this.Language("onlineAward_4", new object[]
 		{
-			TimeKit.timeTransform((double)OnlineAwardManager.Instance.getOnlineTime() * 1000.0, 1000.0)
+			TimeKit.timeTransform(OnlineAwardManager.Instance.getOnlineTime() * 1000.0, 1000.0)
 		});
 		// items stays null until loadContent has built rows.
 		if (this.items != null && this.items.Length > 0)
 		{
-			OnlineAwardItem[] array = this.items;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < this.items.Length; i++)
 			{
-				OnlineAwardItem onlineAwardItem = array[i];
-				onlineAwardItem.updateButton();
+				this.items[i].updateButton();
 			}
 		}
 	}
