@@ -14,20 +14,20 @@ public class PetSkillAdvanCostSample : Sample
     public override void parse(int sid, string str)
     {
         base.parse(sid, str);
-        string[] strs = str.Split('|');
-        oldSkillSid = StringKit.toInt(strs[0]);
-        newSkillSid = StringKit.toInt(strs[1]);
-        parseCost(strs[2]);
+        string[] fields = str.Split('|');
+        oldSkillSid = StringKit.toInt(fields[0]);
+        newSkillSid = StringKit.toInt(fields[1]);
+        parseCost(fields[2]);
     }
 
     private void parseCost(string str)
     {
         psList = new List<PrizeSample>();
         // Cost entries keep their table order. The window reads them by index.
-        string[] strs = str.Split('#');
-        for (int i = 0; i < strs.Length; i++)
+        string[] entries = str.Split('#');
+        for (int i = 0; i < entries.Length; i++)
         {
-            PrizeSample prizeSample = new PrizeSample(strs[i], ',');
+            PrizeSample prizeSample = new PrizeSample(entries[i], ',');
             if (prizeSample != null)
             {
                 psList.Add(prizeSample);

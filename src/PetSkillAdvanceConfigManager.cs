@@ -26,7 +26,6 @@ public class PetSkillAdvanceConfigManager : SampleConfigManager
     /// </summary>
     public PetSkillAdvanCostSample getPetSkillAdvanCostSampleBySid(int sid)
     {
-        PetSkillAdvanCostSample tSample = getSampleBySid<PetSkillAdvanCostSample>(sid);
-        return tSample;
+        return getSampleBySid<PetSkillAdvanCostSample>(sid);
     }
 }

@@ -28,7 +28,7 @@ public class PetSkillAdvanceWindow : WindowBase
     private Skill newSkill;
     private Pet curPet;
     private int index;
-    private PetSkillAdvanCostSample psacs;
+    private PetSkillAdvanCostSample costSample;
 
     /// <summary>
     /// index is the pet's skill slot that is replaced once the server confirms.
@@ -38,13 +38,13 @@ public class PetSkillAdvanceWindow : WindowBase
         this.index = index;
         curPet = pet;
         oldSkill = _oldSkill;
-        psacs = PetSkillAdvanceConfigManager.Instance.getPetSkillAdvanCostSampleBySid(oldSkill.sid);
+        costSample = PetSkillAdvanceConfigManager.Instance.getPetSkillAdvanCostSampleBySid(oldSkill.sid);
         // With no table row, newSkill stays null and the button stays disabled, because
         // isCostEnough returns false.
-        if (psacs != null)
+        if (costSample != null)
         {
             // The new skill takes the old skill's level.
-            newSkill = SkillManagerment.Instance.createSkillBylevel(psacs.newSkillSid,oldSkill.getLevel(),2);
+            newSkill = SkillManagerment.Instance.createSkillBylevel(costSample.newSkillSid,oldSkill.getLevel(),2);
         }
         UpdateUI();
     }
@@ -82,7 +82,7 @@ public class PetSkillAdvanceWindow : WindowBase
             newSkillName.text = newSkill.getName();
             newSkillDes.text = newSkill.getDescribe();
         }
-        if (psacs != null)
+        if (costSample != null)
         {
             for (int i = 0; i < costRoots.Count; i++)
             {
@@ -91,7 +91,7 @@ public class PetSkillAdvanceWindow : WindowBase
                 GameObject goodsView = NGUITools.AddChild(costRoots[i], goodsViewPrefab);
                 goodsView.transform.localScale = Vector3.one * 0.5f;
                 GoodsView tGoodsView = goodsView.GetComponent<GoodsView>();
-                tGoodsView.showCost(psacs.psList[i], true);
+                tGoodsView.showCost(costSample.psList[i], true);
                 tGoodsView.fatherWindow = this;
                 // The view is halved, so the label scaled by 1.5 ends at 0.75 of its prefab size.
                 tGoodsView.leftLabel.transform.localScale = Vector3.one * 1.5f;
@@ -134,15 +134,15 @@ public class PetSkillAdvanceWindow : WindowBase
     /// <returns></returns>
     private bool isCostEnough()
     {
-        if (psacs != null)
+        if (costSample != null)
         {
             // Entries 0 and 1 are props checked against storage. Entry 2 is compared with money
             // only, so its pSid is not used.
-            if (StorageManagerment.Instance.getPropNum(psacs.psList[0].pSid) >= psacs.psList[0].num)
+            if (StorageManagerment.Instance.getPropNum(costSample.psList[0].pSid) >= costSample.psList[0].num)
             {
-                if (StorageManagerment.Instance.getPropNum(psacs.psList[1].pSid) >= psacs.psList[1].num)
+                if (StorageManagerment.Instance.getPropNum(costSample.psList[1].pSid) >= costSample.psList[1].num)
                 {
-                    if (UserManager.Instance.self.getMoney() >= psacs.psList[2].num)
+                    if (UserManager.Instance.self.getMoney() >= costSample.psList[2].num)
                     {
                         return true;
                     }
