@@ -16,9 +16,8 @@ public class RandomNumberSelecter : BaseSelecter
 	/// </summary>
 	public override void selecter(CharacterData target, List<CharacterData> selectList)
 	{
-		int num = value;
 		int index = 0;
-		while (selectList.Count > num)
+		while (selectList.Count > value)
 		{
 			index = BattleManager.Instance.randomValue(1, selectList.Count + 1) - 1;
 			selectList.RemoveAt(index);

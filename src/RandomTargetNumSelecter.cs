@@ -10,38 +10,38 @@ public class RandomTargetNumSelecter : BaseSelecter
 	public override void parse(string[] str)
 	{
 		base.parse(str);
-		int num = (str.Length - 1) / 2;
-		value = new int[num, 2];
-		int num2;
+		int pairCount = (str.Length - 1) / 2;
+		value = new int[pairCount, 2];
+		int fieldIndex;
 		for (int i = 1; i < str.Length; i += 2)
 		{
-			num2 = i - 1;
-			value[num2 / 2, 0] = StringKit.toInt(str[i]);
-			value[num2 / 2, 1] = StringKit.toInt(str[i + 1]);
+			fieldIndex = i - 1;
+			value[fieldIndex / 2, 0] = StringKit.toInt(str[i]);
+			value[fieldIndex / 2, 1] = StringKit.toInt(str[i + 1]);
 		}
 	}
 	
 	public override void selecter(CharacterData target, List<CharacterData> selectList)
 	{
-		int num = 0;
+		int keepCount = 0;
 		// (value.Length - 1) / 2 is the last row, e.g. 4 cells give row 1, so its weight bounds
 		// the roll. Weights must ascend.
-		int num2 = BattleManager.Instance.randomValue(1, value[(value.Length - 1) / 2, 1] + 1);
+		int roll = BattleManager.Instance.randomValue(1, value[(value.Length - 1) / 2, 1] + 1);
 		for (int i = 0; i < value.Length; i++)
 		{
 			// Example: with weights 30 and 100, a roll of 1..30 keeps 1 fighter and 31..100 keeps
 			// 2.
-			if (value[i, 1] >= num2)
+			if (value[i, 1] >= roll)
 			{
-				num = value[i, 0];
+				keepCount = value[i, 0];
 				break;
 			}
 		}
-		int num3 = 0;
-		while (selectList.Count > num)
+		int index = 0;
+		while (selectList.Count > keepCount)
 		{
-			num3 = BattleManager.Instance.randomValue(1, selectList.Count + 1) - 1;
-			selectList.RemoveAt(num3);
+			index = BattleManager.Instance.randomValue(1, selectList.Count + 1) - 1;
+			selectList.RemoveAt(index);
 		}
 	}
 }

@@ -14,7 +14,7 @@ public class RightInFrontRowSelecter : RightInFrontSelecter
 		}
 		CharacterData rightEnemy = selectList[0];
 		// Rows hold 5 slots: slot 7 gives row 2, which covers slots 6 to 10.
-		int num = (rightEnemy.TeamPosIndex - 1) / 5 + 1;
+		int row = (rightEnemy.TeamPosIndex - 1) / 5 + 1;
 		selectList.Clear();
 		// The chosen fighter stays first, followed by the rest of its row in their original order.
 		selectList.Add(rightEnemy);
@@ -25,7 +25,7 @@ public class RightInFrontRowSelecter : RightInFrontSelecter
 			{
 				continue;
 			}
-			if (characterData.TeamPosIndex > (num - 1) * 5 && characterData.TeamPosIndex <= num * 5)
+			if (characterData.TeamPosIndex > (row - 1) * 5 && characterData.TeamPosIndex <= row * 5)
 			{
 				selectList.Add(characterData);
 			}

@@ -22,14 +22,14 @@ public class RightInFrontSelecter : BaseSelecter
 				list.RemoveAt(i--);
 			}
 		}
-		CharacterData characterData2 = null;
+		CharacterData chosen = null;
 		// If nobody shares the column, one fighter from the whole list is chosen at random.
 		if (list.Count == 0)
 		{
 			int index = BattleManager.Instance.randomValue(1, selectList.Count + 1) - 1;
-			characterData2 = selectList[index];
+			chosen = selectList[index];
 			selectList.Clear();
-			selectList.Add(characterData2);
+			selectList.Add(chosen);
 		}
 		else
 		{
@@ -37,9 +37,9 @@ public class RightInFrontSelecter : BaseSelecter
 			// IndexComparator sorts by ascending TeamPosIndex, so the lowest slot in the column is
 			// picked.
 			SetKit.sort(array, comparator);
-			characterData2 = array[0];
+			chosen = array[0];
 			selectList.Clear();
-			selectList.Add(characterData2);
+			selectList.Add(chosen);
 		}
 	}
 	
@@ -47,17 +47,17 @@ public class RightInFrontSelecter : BaseSelecter
 	{
 		public int compare(object o1, object o2)
 		{
-			CharacterData characterData = o1 as CharacterData;
-			CharacterData characterData2 = o2 as CharacterData;
-			if (characterData == null || characterData2 == null)
+			CharacterData first = o1 as CharacterData;
+			CharacterData second = o2 as CharacterData;
+			if (first == null || second == null)
 			{
 				return 0;
 			}
-			if (characterData.TeamPosIndex > characterData2.TeamPosIndex)
+			if (first.TeamPosIndex > second.TeamPosIndex)
 			{
 				return 1;
 			}
-			if (characterData.TeamPosIndex < characterData2.TeamPosIndex)
+			if (first.TeamPosIndex < second.TeamPosIndex)
 			{
 				return -1;
 			}

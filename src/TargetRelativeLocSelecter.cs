@@ -22,13 +22,13 @@ public class TargetRelativeLocSelecter : BaseSelecter
 	/// </summary>
 	public override void selecter(CharacterData target, List<CharacterData> selectList)
 	{
-		string text = null;
+		string relation = null;
 		for (int i = 0; i < selectList.Count; i++)
 		{
 			CharacterData characterData = selectList[i];
-			text = select(source.TeamPosIndex, characterData.TeamPosIndex);
+			relation = select(source.TeamPosIndex, characterData.TeamPosIndex);
 			int j;
-			for (j = 0; j < value.Length && !(text == value[j]); j++)
+			for (j = 0; j < value.Length && !(relation == value[j]); j++)
 			{
 			}
 			if (j == value.Length)
@@ -61,13 +61,13 @@ public class TargetRelativeLocSelecter : BaseSelecter
 			return null;
 		}
 		// Example: slot 7 gives column 1 and slot 8 gives column 2, so 8 is RIGHT of 7.
-		int num = (e1 - 1) % 5;
-		int num2 = (e2 - 1) % 5;
-		if (num - num2 == 1)
+		int col1 = (e1 - 1) % 5;
+		int col2 = (e2 - 1) % 5;
+		if (col1 - col2 == 1)
 		{
 			return LEFT;
 		}
-		if (num2 - num == 1)
+		if (col2 - col1 == 1)
 		{
 			return RIGHT;
 		}
