@@ -10,7 +10,7 @@ public class SwordConventionFPort : BaseFPort
     /// callback.
     /// </summary>
     private CallBack<ErlArray> _getInfoCallback;
-    private CallBack<ErlArray> _geOddsCallback;
+    private CallBack<ErlArray> _getOddsCallback;
     private CallBack<ErlArray> _getLogCallback;
     private CallBack<ErlArray> _guessCallback;
     private CallBack<ErlArray> _getAwardCallback;
@@ -25,7 +25,7 @@ public class SwordConventionFPort : BaseFPort
 
     public void GetOdds(CallBack<ErlArray> callback)
     {
-        _geOddsCallback = callback;
+        _getOddsCallback = callback;
         ErlKVMessage message = new ErlKVMessage("/yxzh/fight_guess_port/get_cent");
         access(message);        
     }
@@ -68,22 +68,22 @@ public class SwordConventionFPort : BaseFPort
     {
         // Replies are routed by their "msg" value. A reply without one shows an alert with the raw
         // message.
-        ErlType t = message.getValue("msg") as ErlType;
-        if (t == null)
+        ErlType msg = message.getValue("msg") as ErlType;
+        if (msg == null)
         {
             MessageWindow.ShowAlert("Error: " + message.toJsonString());
             return;
         }
 
         // Each case name matches the last path segment of the request that produced it.
-        switch (t.getValueString())
+        switch (msg.getValueString())
         {
             case "get_info":
                 // get_info is the only reply checked with CheckValue's default third argument.
                 CheckValue(message, _getInfoCallback);
                 break;
             case "get_cent":
-                CheckValue(message, _geOddsCallback, false);
+                CheckValue(message, _getOddsCallback, false);
                 break;
             case "start_guess":
                 CheckValue(message, _guessCallback, false);

@@ -12,7 +12,7 @@ public class SwordConventionShopItem : ButtonBase
     public UILabel _buyLabel;
 
     private Exchange _goods;
-    private ExchangeSample _echangeSample;
+    private ExchangeSample _exchangeSample;
 
     private PrizeSample _prizeItem;
     private GoodsView _goodsView;
@@ -33,8 +33,8 @@ public class SwordConventionShopItem : ButtonBase
             return;
         }
 
-        _echangeSample = goods.getExchangeSample();
-        _prizeItem = new PrizeSample(_echangeSample.type, _echangeSample.exchangeSid, _echangeSample.num);
+        _exchangeSample = goods.getExchangeSample();
+        _prizeItem = new PrizeSample(_exchangeSample.type, _exchangeSample.exchangeSid, _exchangeSample.num);
 
         Refresh();
     }
@@ -42,7 +42,7 @@ public class SwordConventionShopItem : ButtonBase
     public override void DoClickEvent()
     {
         base.DoClickEvent();
-        int totalPos = SwordConventionManagement.Instance.CurrencyNum;
+        int currencyHeld = SwordConventionManagement.Instance.CurrencyNum;
         // _costCount is set only in Refresh. It stays 0 when Init got null goods, and then a click
         // only unlocks the UI.
         if (_costCount <= 0)
@@ -52,7 +52,7 @@ public class SwordConventionShopItem : ButtonBase
         }
         // The most that can be bought is the lower of what the currency covers and what is left.
         // Example: 950 currency at 200 each with 3 left gives min(4, 3) = 3.
-        int buyMaxNum = Mathf.Min(totalPos / _costCount, _goods.getLastNum());
+        int buyMaxNum = Mathf.Min(currencyHeld / _costCount, _goods.getLastNum());
         if (buyMaxNum < 1)
         {
             MessageWindow.ShowAlert(Language("SwordConventionShop04"));
@@ -95,7 +95,7 @@ public class SwordConventionShopItem : ButtonBase
         _nameLabel.text = _prizeItem.getPrizeName();
         // The price is the first amount of the first condition, so conditions must hold at least
         // one entry.
-        _costCount = _echangeSample.conditions[0][0].num;
+        _costCount = _exchangeSample.conditions[0][0].num;
         var haveCount = SwordConventionManagement.Instance.CurrencyNum;
         // The price is shown in red when the currency held is below it.
         _priceLabel.text = (haveCount < _costCount ? "[FF0000]" : string.Empty) + _costCount;

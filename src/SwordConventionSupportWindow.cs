@@ -42,7 +42,7 @@ public class SwordConventionSupportWindow : WindowBase
             var pos = (int)(_slider.value * _maxNum);
             // Rounds up to the next step, then clamps. Example: max 1000, step 100, slider 0.42
             // gives pos 420, then ceil(4.2) * 100 = 500.
-            var dest = Mathf.Clamp(Mathf.CeilToInt((float)pos / (float)_stepNum) * _stepNum, _minNum, _maxNum);
+            var dest = Mathf.Clamp(Mathf.CeilToInt((float)pos / _stepNum) * _stepNum, _minNum, _maxNum);
             // Moves the handle onto the rounded amount. _currentNum and the label change only
             // here.
             _slider.value = CoverToSliderValue(dest);
