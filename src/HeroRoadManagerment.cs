@@ -42,7 +42,7 @@ public class HeroRoadManagerment : SampleConfigManager
         return true;
     }
 
-    // CardIntimacy: conquered missions per road, from the login (key hero_road_conquest, [{card sid, count}...]).
+    // Conquered missions per road, from the login (key hero_road_conquest, [{card sid, count}...]).
     private Dictionary<int, int> conquests = new Dictionary<int, int>();
 
     public void parseConquest(ErlArray array)

@@ -35,7 +35,6 @@ public class LevelLimitConfig : SampleConfigManager
         return false;
     }
 
-    // BigLeader
     public bool isOverLv(int sid)
     {
         return UserManager.Instance.self.getUserLevel() >= getInt(sid);

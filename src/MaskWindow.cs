@@ -15,7 +15,7 @@ public class MaskWindow
         isLocked = false;
     }
 
-    // TeamFB: the lock set on (true) or off.
+    // The lock set on (true) or off.
     public static void LockUI(bool locked)
     {
         isLocked = locked;

@@ -5,7 +5,7 @@ public class NoticeSample : Sample
 {
     public const int TYPE_GUAGUALE = 27;
     public const int TYPE_HAPPY_SUNDAY = 19, TYPE_CONSUME_REBATE = 30, TYPE_LADDER_HEGEMONEY = 31;
-    // SwordConvention: the guessing event, its page SwordConventionContent.
+    // The guessing event, its page SwordConventionContent.
     public const int TYPE_SWORD_CONVENTION = 36;
 
     public string name;

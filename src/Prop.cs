@@ -11,7 +11,7 @@ public class Prop
     }
 
     /// <summary>
-    /// FormationSoul: the number that names its icon, the last part of the table's icon path.
+    /// The number that names its icon, the last part of the table's icon path.
     /// </summary>
     public string getIconId()
     {

@@ -48,7 +48,7 @@ public class StorageManagerment
         return pets.Find(pet => pet.uid == uid);
     }
 
-    // BigLeader: awards add to the props held
+    // Awards add to the props held
     public void addProp(int sid, int num)
     {
         props[sid] = getPropNum(sid) + num;
@@ -72,7 +72,7 @@ public class StorageManagerment
         return equips.Find(equip => equip.uid == uid);
     }
 
-    // FormationSoul: the player's spirits, login key formation_souls
+    // The player's spirits, login key formation_souls
     public List<FormationSoul> formationSouls = new List<FormationSoul>();
 
     public void parseFormationSouls(ErlArray array)
