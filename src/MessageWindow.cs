@@ -43,7 +43,7 @@ public class MessageWindow : WindowBase
     {
         ShowConfirm(text, msg =>
         {
-            if (msg.buttonID == 1)
+            if (msg.buttonID == WindowButtonId.BUTTON_YES)
             {
                 UiManager.Instance.openDialogWindow<VipWindow>(win => win.changeChild(VipWindow.TYPE2));
             }
@@ -92,7 +92,7 @@ public class MessageWindow : WindowBase
         msg.msgStr = msgStr;
         if (gameObj == buttonOk.gameObject)
         {
-            msg.buttonID = 1;
+            msg.buttonID = WindowButtonId.BUTTON_YES;
             msg.msgEvent = MessageBoxConst.yes;
         }
         else

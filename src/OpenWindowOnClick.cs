@@ -7,7 +7,7 @@ public class OpenWindowOnClick : MonoBase
     {
         if (type == "prop")
         {
-            MessageWindow.ShowAlert(new PrizeSample(3, StringKit.toInt(param), 1).getPrizeName());
+            MessageWindow.ShowAlert(new PrizeSample((int)Goods.TYPE.PROP, StringKit.toInt(param), 1).getPrizeName());
         }
         else if (type == "pet")
         {

@@ -31,19 +31,19 @@ public class PrizeSample
     /// </summary>
     public string getIconPath()
     {
-        return type == 1 ? "texture/prop/money" : type == 2 ? "texture/prop/rmb" : type == 5 ? getCard().getIconPath() : PropSampleManager.Instance.getColStr(pSid, 2);
+        return type == (int)Goods.TYPE.COIN ? "texture/prop/money" : type == (int)Goods.TYPE.GEM ? "texture/prop/rmb" : type == 5 ? getCard().getIconPath() : PropSampleManager.Instance.getColStr(pSid, 2);
     }
 
     public int getQuality()
     {
-        return type == 1 || type == 2 ? 1 : type == 5 ? getCard().getQualityId() : StringKit.toInt(PropSampleManager.Instance.getColStr(pSid, 3));
+        return type == (int)Goods.TYPE.COIN || type == (int)Goods.TYPE.GEM ? 1 : type == 5 ? getCard().getQualityId() : StringKit.toInt(PropSampleManager.Instance.getColStr(pSid, 3));
     }
 
     public string getPrizeName()
     {
-        // Camp: the legion elite value (type 75) is named by its word.
+        // The legion elite value (type 75) is named by its word.
         if (type == 75) return LanguageConfigManager.Instance.getLanguage("prize_exploit");
-        return type == 1 ? LanguageConfigManager.Instance.getLanguage("prize_money") : type == 2 ? LanguageConfigManager.Instance.getLanguage("prize_rmb")
+        return type == (int)Goods.TYPE.COIN ? LanguageConfigManager.Instance.getLanguage("prize_money") : type == (int)Goods.TYPE.GEM ? LanguageConfigManager.Instance.getLanguage("prize_rmb")
             : type == 5 ? getCard().getName() : PropSampleManager.Instance.getColStr(pSid, 1);
     }
 

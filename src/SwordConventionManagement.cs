@@ -31,7 +31,7 @@ public class SwordConventionManagement : SampleConfigManager
 
     public PrizeSample Currency
     {
-        get { return new PrizeSample(3, StringKit.toInt(setting(1)), CurrencyNum); }
+        get { return new PrizeSample((int)Goods.TYPE.PROP, StringKit.toInt(setting(1)), CurrencyNum); }
     }
 
     public int CurrencyNum
