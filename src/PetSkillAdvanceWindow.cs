@@ -90,11 +90,11 @@ public class PetSkillAdvanceWindow : WindowBase
                 // entries as costRoots.
                 GameObject goodsView = NGUITools.AddChild(costRoots[i], goodsViewPrefab);
                 goodsView.transform.localScale = Vector3.one * 0.5f;
-                GoodsView tGoodsView = goodsView.GetComponent<GoodsView>();
-                tGoodsView.showCost(costSample.psList[i], true);
-                tGoodsView.fatherWindow = this;
+                GoodsView costView = goodsView.GetComponent<GoodsView>();
+                costView.showCost(costSample.psList[i], true);
+                costView.fatherWindow = this;
                 // The view is halved, so the label scaled by 1.5 ends at 0.75 of its prefab size.
-                tGoodsView.leftLabel.transform.localScale = Vector3.one * 1.5f;
+                costView.leftLabel.transform.localScale = Vector3.one * 1.5f;
             }
         }
 
