@@ -32,7 +32,7 @@ public class MessageCotent : OpenWindowOnClick {
 
 
 		if(ch.isShow !=5) {
-			updateNameLable(ch);
+			updateNameLabel(ch);
 		}
 
 
@@ -51,7 +51,7 @@ public class MessageCotent : OpenWindowOnClick {
 		
 	}
 
-	private void updateNameLable(Chat ch){
+	private void updateNameLabel(Chat ch){
 		int vip=0;
 		// In a private chat sent to someone else, the badge shows the receiver's VIP level.
 		if(ch.channelType==3 && ch.friendReceiveUid!=UserManager.Instance.self.uid){
@@ -119,7 +119,7 @@ public class MessageCotent : OpenWindowOnClick {
 				isPrint=true;
 			}
 			if(isPrint && ch!=']'){
-				int len = bytelenght(ch.ToString());
+				int len = byteLength(ch.ToString());
 				if(len==1){
 					if(ch == ' ')sum+=6;
 					else if(ch>='0' && ch<='9')sum+=14;
@@ -141,7 +141,7 @@ public class MessageCotent : OpenWindowOnClick {
 	/// Counts UTF-16 little-endian bytes but skips zero high bytes, so 'A' gives 1 and any char
 	/// above U+00FF gives 2.
 	/// </summary>
-	private int bytelenght(string str)
+	private int byteLength(string str)
 	{
 		byte[] bytes= Encoding.Unicode.GetBytes(str);
 		int sum=0;

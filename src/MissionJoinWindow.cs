@@ -58,11 +58,11 @@ public class MissionJoinWindow : WindowBase
     /// Initialize 
     /// </summary>
     /// <param name="showType"> 战斗结果1，可以进入战斗2</param>
-	public void Initialize(Mission mission, int showType,int defaultt)
+	public void Initialize(Mission mission, int showType,int defaultLevel)
     {
         // This overload passes no mission list, so missionList stays null.
         Initialize(mission, showType, null);
-        missionWinItem.updateUI(mission,defaultt);
+        missionWinItem.updateUI(mission,defaultLevel);
     }
 
     /// <summary>
