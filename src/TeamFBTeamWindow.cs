@@ -126,21 +126,21 @@ public class TeamFBTeamWindow : WindowBase
 			{
 				// Copied per iteration so each click closure keeps its own index.
 				int index = i;
-				GoodsView component = NGUITools.AddChild(this.bossViewContent, this.bossItemPrefab).GetComponent<GoodsView>();
-				component.transform.localScale = Vector3.one * 0.9f;
+				GoodsView bossItem = NGUITools.AddChild(this.bossViewContent, this.bossItemPrefab).GetComponent<GoodsView>();
+				bossItem.transform.localScale = Vector3.one * 0.9f;
 				Card card = CardManagerment.Instance.createCard(this.mission.bossSids[index]);
-				component.fatherWindow = this;
-				component.onClickCallback = delegate
+				bossItem.fatherWindow = this;
+				bossItem.onClickCallback = delegate
 				{
 					this.onItemOnClick(index);
 				};
 				// Fixed-width names make alphabetical order match index order.
-				component.name = StringKit.intToFixString(index);
-				component.iconTypes = -2;
-				component.init(card);
-				component.starsObjs.gameObject.SetActive(false);
-				component.jobSprite.gameObject.SetActive(false);
-				this.bossitems[index] = component;
+				bossItem.name = StringKit.intToFixString(index);
+				bossItem.iconTypes = -2;
+				bossItem.init(card);
+				bossItem.starsObjs.gameObject.SetActive(false);
+				bossItem.jobSprite.gameObject.SetActive(false);
+				this.bossitems[index] = bossItem;
 			}
 			this.bossViewContent.GetComponent<UIGrid>().Reposition();
 		}
@@ -175,19 +175,18 @@ public class TeamFBTeamWindow : WindowBase
 			// Quick join uses the mission of the first listed room whenever a list exists.
 			if (TeamFBConfigManager.Instance.allRoom != null)
 			{
-				TeamFBRoomInfo[] allRoom = TeamFBConfigManager.Instance.allRoom;
-				int sid = allRoom[0].missionSid;
+				int sid = TeamFBConfigManager.Instance.allRoom[0].missionSid;
 				this.mission = TeamFBConfigManager.Instance.getMissionBySid(sid);
 			}
 			if (this.mission == null)
 			{
-				MessageWindow.ShowAlert(this.Language("teamFB52", new object[0]));
+				MessageWindow.ShowAlert(this.Language("teamFB52"));
 				return;
 			}
 			// Checked after a mission is found, so the missing-mission alert comes first.
 			if (!TeamFBConfigManager.Instance.canJoinIn())
 			{
-				UiManager.Instance.createMessageLintWindow(this.Language("teamFB42", new object[0]), true);
+				UiManager.Instance.createMessageLintWindow(this.Language("teamFB42"), true);
 				return;
 			}
 			TeamFBConfigManager.Instance.currentMission = this.mission;
@@ -201,34 +200,34 @@ public class TeamFBTeamWindow : WindowBase
 			// The saved filter holds '#'-separated groups of comma-separated ints for condition
 			// types 15, 16 and 17, for example "1,2#1#0". An empty string or "0" means nothing is
 			// saved, and the dialog keeps its current conditions.
-			string text = PlayerPrefs.GetString("room");
-			if (text != null && text != string.Empty && text != "0")
+			string savedFilter = PlayerPrefs.GetString("room");
+			if (savedFilter != null && savedFilter != string.Empty && savedFilter != "0")
 			{
-				Condition[] array = new Condition[]
+				Condition[] conditions = new Condition[]
 				{
 					new Condition(15),
 					new Condition(16),
 					new Condition(17)
 				};
-				string[] array2 = text.Split(new char[]
+				string[] groups = savedFilter.Split(new char[]
 				{
 					'#'
 				});
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < groups.Length; i++)
 				{
-					for (int j = 0; j < array2[i].Length; j++)
+					for (int j = 0; j < groups[i].Length; j++)
 					{
-						string[] array3 = array2[i].Split(new char[]
+						string[] values = groups[i].Split(new char[]
 						{
 							','
 						});
-						for (int k = 0; k < array3.Length; k++)
+						for (int k = 0; k < values.Length; k++)
 						{
-							array[i].addCondition(int.Parse(array3[k]));
+							conditions[i].addCondition(int.Parse(values[k]));
 						}
 					}
 				}
-				TeamFBConfigManager.Instance.sc.siftConditionArr = array;
+				TeamFBConfigManager.Instance.sc.siftConditionArr = conditions;
 			}
 			UiManager.Instance.openDialogWindow<screenRoomWindow>(delegate(screenRoomWindow win)
 			{
@@ -237,10 +236,10 @@ public class TeamFBTeamWindow : WindowBase
 		}
 		else if (gameObj.name == "btnRufresh")
 		{
-			string text2 = PlayerPrefs.GetString("room");
+			string savedFilter = PlayerPrefs.GetString("room");
 			// Without a saved filter, refresh falls back to the default room, seat and password
 			// lists.
-			if (text2 == null || text2 == string.Empty || text2 == "0")
+			if (savedFilter == null || savedFilter == string.Empty || savedFilter == "0")
 			{
 				TeamFBConfigManager.Instance.room = "1,2,3,4,5";
 				TeamFBConfigManager.Instance.seat = "1,2";
@@ -281,7 +280,7 @@ public class TeamFBTeamWindow : WindowBase
 		// No purchase is offered once attempts are already at the maximum.
 		if (TeamFBConfigManager.Instance.challengeTimes >= TeamFBConfigManager.Instance.Info.challengeTimes)
 		{
-			UiManager.Instance.createMessageLintWindow(this.Language("s0156", new object[0]), true);
+			UiManager.Instance.createMessageLintWindow(this.Language("s0156"), true);
 			return;
 		}
 		// With nothing left to buy, a true privilege check leads to the recharge prompt; otherwise
@@ -291,11 +290,11 @@ public class TeamFBTeamWindow : WindowBase
 		{
 			if (TeamFBConfigManager.Instance.isHaveHighPrivilege())
 			{
-				MessageWindow.ShowRecharge(this.Language("activity12", new object[0]));
+				MessageWindow.ShowRecharge(this.Language("activity12"));
 			}
 			else
 			{
-				UiManager.Instance.createMessageLintWindow(this.Language("s0385", new object[0]), true);
+				UiManager.Instance.createMessageLintWindow(this.Language("s0385"), true);
 			}
 			return;
 		}
@@ -316,11 +315,11 @@ public class TeamFBTeamWindow : WindowBase
 					// sent.
 					if (buyStruct.getPrice(msg.msgNum) > UserManager.Instance.self.getRMB())
 					{
-						MessageWindow.ShowRecharge(this.Language("s0158", new object[0]));
+						MessageWindow.ShowRecharge(this.Language("s0158"));
 					}
 					else
 					{
-						FPortManager.Instance.getFPort<TeamFBBuyTimesFPort>().buyNum(new CallBack<int>(this.buyNumCallBack), msg.msgNum);
+						FPortManager.Instance.getFPort<TeamFBBuyTimesFPort>().buyNum(this.buyNumCallBack, msg.msgNum);
 					}
 				}
 			});
@@ -333,7 +332,7 @@ public class TeamFBTeamWindow : WindowBase
 		{
 			UiManager.Instance.openDialogWindow<MessageWindow>(delegate(MessageWindow win)
 			{
-				win.initWindow(1, this.Language("s0040", new object[0]), string.Empty, this.Language("s0155", new object[]
+				win.initWindow(1, this.Language("s0040"), string.Empty, this.Language("s0155", new object[]
 				{
 					buyCount + string.Empty
 				}), null);
@@ -344,7 +343,7 @@ public class TeamFBTeamWindow : WindowBase
 		}
 		else
 		{
-			UiManager.Instance.createMessageLintWindow(this.Language("s0385", new object[0]), true);
+			UiManager.Instance.createMessageLintWindow(this.Language("s0385"), true);
 		}
 	}
 }
