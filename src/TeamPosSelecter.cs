@@ -14,21 +14,19 @@ public class TeamPosSelecter : BaseSelecter
 	
 	public override void selecter(CharacterData target, List<CharacterData> selectList)
 	{
-		int num = posIndex;
+		int slot = posIndex;
 		// Position -1 on a pet with a master means the master's slot.
 		if (target.isPet() && posIndex == -1 && !string.IsNullOrEmpty(target.master))
 		{
-			num = StringKit.toInt(target.master);
+			slot = StringKit.toInt(target.master);
 		}
 		// The list is replaced by the fighter found at that slot. If the camp has no team manager,
 		// the list stays empty.
 		selectList.Clear();
 		BattleTeamManager battleTeamManager = BattleManager.Instance.getBattleTeamManager(camp);
-		CharacterData playerByTeamPosIndex;
 		if (battleTeamManager != null)
 		{
-			playerByTeamPosIndex = battleTeamManager.getPlayerByTeamPosIndex(num);
-			selectList.Add(playerByTeamPosIndex);
+			selectList.Add(battleTeamManager.getPlayerByTeamPosIndex(slot));
 		}
 	}
 }

@@ -14,31 +14,31 @@ public class WithSelecter : BaseSelecter
 
 	public override void selecter(CharacterData target, List<CharacterData> selectList)
 	{
-		CharacterData characterData = null;
+		CharacterData chosen = null;
 		if (value == SEFT)
 		{
-			characterData = source;
+			chosen = source;
 		}
 		else if (value == TAGETER)
 		{
-			characterData = target;
+			chosen = target;
 		}
 		// Makes sure the chosen fighter is present. If it is absent, it overwrites the first
 		// entry, so the count never changes; an empty list stays empty.
 		if (selectList.Count > 0)
 		{
-			bool flag = false;
+			bool found = false;
 			for (int i = 0; i < selectList.Count; i++)
 			{
-				if (characterData == selectList[i])
+				if (chosen == selectList[i])
 				{
-					flag = true;
+					found = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
-				selectList[0] = characterData;
+				selectList[0] = chosen;
 			}
 		}
 	}
