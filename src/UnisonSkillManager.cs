@@ -32,14 +32,13 @@ public class UnisonSkillManager
 
     public ArcheSkillInfo ParseMessage(ErlArray message)
     {
-        // Expects at least three values, read as location, skill sid and the flag passed to
+        // Expects at least three values, read as location, skill sid and the exp passed to
         // createSkill. The result is always marked learned.
         int locationOrder = StringKit.toInt(message.Value[0].getValueString());
         int sid = StringKit.toInt(message.Value[1].getValueString());
-        int whether = StringKit.toInt(message.Value[2].getValueString());
-        skill.model.Skill skill = SkillManagerment.Instance.createSkill(sid, whether, 2);
-        ArcheSkillInfo archeSkillInfo = new ArcheSkillInfo(locationOrder, true, skill);
-        return archeSkillInfo;
+        int exp = StringKit.toInt(message.Value[2].getValueString());
+        skill.model.Skill skill = SkillManagerment.Instance.createSkill(sid, exp, 2);
+        return new ArcheSkillInfo(locationOrder, true, skill);
     }
 
 
@@ -366,7 +365,7 @@ public class UnisonSkillManager
         EnumArcheCamp archeCamp = GetEnumArcheCamp();
         // A camp value of 0 takes the top job's rules from both the god and devil sets, without a
         // second job.
-        if ((int)archeCamp == 0)
+        if (archeCamp == EnumArcheCamp.ARCHE_NONE_CAMP)
         {
 
             int archeJob = (int)archeCardJobs[0].archeJob;
@@ -536,31 +535,31 @@ public class UnisonSkillRule
     public void parse(string str)
     {
         // A row needs eleven '|'-separated fields, indexed 0 to 10. Fewer fields throw here.
-        string[] tempStr = str.Split('|');
+        string[] fields = str.Split('|');
 
-        location = StringKit.toInt(tempStr[0]);
-        ParseCamp(tempStr[1]);
-        modelName = tempStr[2];
-        unisonJob = StringKit.toInt(tempStr[3]);
+        location = StringKit.toInt(fields[0]);
+        ParseCamp(fields[1]);
+        modelName = fields[2];
+        unisonJob = StringKit.toInt(fields[3]);
         // Skill sids are comma-separated, and their order is the evolution chain used by
         // getNextEvoSkillSid.
-        ParseSkillSids(tempStr[4]);
+        ParseSkillSids(fields[4]);
         // Card sids use '^' because ',' and '|' are already used as separators in the row.
-        ParseCardSids(tempStr[5]);
-        additionPro = StringKit.toInt(tempStr[6]);
-        effectCamp = StringKit.toInt(tempStr[7]);//影响阵营
-        effectLoc = ParseVector3(tempStr[8]);//产物位于
-        effectEulerAngles = ParseVector3(tempStr[9]);//旋转|fov视野
-        fov = StringKit.toFloat(tempStr[10]);
+        ParseCardSids(fields[5]);
+        additionPro = StringKit.toInt(fields[6]);
+        effectCamp = StringKit.toInt(fields[7]);//影响阵营
+        effectLoc = ParseVector3(fields[8]);//产物位于
+        effectEulerAngles = ParseVector3(fields[9]);//旋转|fov视野
+        fov = StringKit.toFloat(fields[10]);
     }
 
     private void ParseSkillSids(string str)
     {
-        string[] _temp = str.Split(',');
-        skillSids = new int[_temp.Length];
-        for (int i = 0; i < _temp.Length; i++)
+        string[] parts = str.Split(',');
+        skillSids = new int[parts.Length];
+        for (int i = 0; i < parts.Length; i++)
         {
-            skillSids[i] = StringKit.toInt(_temp[i]);
+            skillSids[i] = StringKit.toInt(parts[i]);
         }
     }
 
@@ -573,11 +572,11 @@ public class UnisonSkillRule
 
     private void ParseCardSids(string str)
     {
-        string[] _temp = str.Split('^');
-        cardSids = new int[_temp.Length];
-        for (int i = 0; i < _temp.Length; i++)
+        string[] parts = str.Split('^');
+        cardSids = new int[parts.Length];
+        for (int i = 0; i < parts.Length; i++)
         {
-            cardSids[i] = StringKit.toInt(_temp[i]);
+            cardSids[i] = StringKit.toInt(parts[i]);
         }
     }
 
@@ -585,11 +584,11 @@ public class UnisonSkillRule
     {
         // Coordinates are read as integers. Anything other than exactly three values, such as
         // "1,2", gives Vector3.zero.
-        int[] temp = StringKit.toArrayInt(str, ',');
+        int[] coords = StringKit.toArrayInt(str, ',');
         Vector3 res;
-        if (temp.Length == 3)
+        if (coords.Length == 3)
         {
-            res = new Vector3(temp[0], temp[1], temp[2]);
+            res = new Vector3(coords[0], coords[1], coords[2]);
         }
         else
         {
