@@ -126,12 +126,12 @@ public class MissionJoinWindow : WindowBase
     /// <param name="msg"></param>
     public void msgBack(MessageHandle msg)
     {
-        if (msg.buttonID == (int)WindowButtonId.BUTTON_YES)
+        if (msg.buttonID == WindowButtonId.BUTTON_YES)
         {
             // msgStr carries the chosen difficulty level as text.
             int missionLevel = StringKit.toInt(msg.msgStr); 
             intoFubenBack(missionLevel);
-        }else if (msg.buttonID == (int)WindowButtonId.BUTTON_OK)
+        }else if (msg.buttonID == WindowButtonId.BUTTON_OK)
         {
             UiManager.Instance.openWindow<CombatTipsWindow>();
         }

@@ -151,9 +151,9 @@ public class OnlineAwardManager
 			return;
 		}
 		OnlineAwardGetFPort fPort = FPortManager.Instance.getFPort<OnlineAwardGetFPort>();
-		fPort.access(delegate(bool flag)
+		fPort.access(delegate(bool success)
 		{
-			if (flag)
+			if (success)
 			{
 				// Recorded locally on success, so lists drop this gift without a refetch.
 				this.sids.Add(onlineAward.getSid());
