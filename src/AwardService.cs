@@ -29,11 +29,11 @@ public class AwardService : BaseFPort
             ErlType[] fields = (item as ErlArray).Value;
             PrizeSample prize = new PrizeSample(StringKit.toInt(fields[0].getValueString()), StringKit.toInt(fields[1].getValueString()), StringKit.toInt(fields[2].getValueString()));
             award.prizes.Add(prize);
-            if (isAddStorage && prize.type == 1)
+            if (isAddStorage && prize.type == (int)Goods.TYPE.COIN)
             {
                 UserManager.Instance.self.money += prize.num;
             }
-            else if (isAddStorage && prize.type == 2)
+            else if (isAddStorage && prize.type == (int)Goods.TYPE.GEM)
             {
                 UserManager.Instance.self.rmb += prize.num;
             }

@@ -30,7 +30,7 @@ public class BuyGoodsFPort : BaseFPort
             Goods goods = new Goods(sid);
             StorageManagerment.Instance.addProp(goods.getCostToolSid(), -goods.getCostPrice() * num);
             PrizeSample prize = goods.getPrize();
-            if (prize.type == 3)
+            if (prize.type == (int)Goods.TYPE.PROP)
             {
                 StorageManagerment.Instance.addProp(prize.pSid, prize.num * num);
             }

@@ -111,7 +111,7 @@ public class CampDonateItemCtrl : MonoBase {
 
 		string currency = string.Empty;
 
-		if(cost.type == 1)
+		if(cost.type == (int)Goods.TYPE.COIN)
 		{
 			currency = Language("s0049");
 
@@ -121,7 +121,7 @@ public class CampDonateItemCtrl : MonoBase {
 				return;
 			}
 		}
-		else if(cost.type == 2)
+		else if(cost.type == (int)Goods.TYPE.GEM)
 		{
 			currency = Language("s0048");
 			if(UserManager.Instance.self.getRMB() < cost.num)

@@ -25,8 +25,8 @@ public class CampLegionHallContent : MonoBase
     /// <summary>The cost leaves the money (type 1) or the RMB (type 2); the type-75 award adds to the elite value.</summary>
     public void OnDonateSuccess(CampDonateInfo info)
     {
-        if (info.cost.type == 1) UserManager.Instance.self.money -= info.cost.num;
-        else if (info.cost.type == 2) UserManager.Instance.self.rmb -= info.cost.num;
+        if (info.cost.type == (int)Goods.TYPE.COIN) UserManager.Instance.self.money -= info.cost.num;
+        else if (info.cost.type == (int)Goods.TYPE.GEM) UserManager.Instance.self.rmb -= info.cost.num;
         PrizeSample award = info.awards.FirstOrDefault(prize => prize.type == 75);
         if (award != null)
         {

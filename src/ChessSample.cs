@@ -58,7 +58,7 @@ public class ChessSample : Sample
         // unscaled.
         cost = new PrizeSample[count][];
         for (int i = 0; i < count; i++)
-            cost[i] = new PrizeSample[2] { new PrizeSample(1, 0, moneyCost * baseCosts[i]), new PrizeSample(3, diamondCost, baseCosts[i]) };
+            cost[i] = new PrizeSample[2] { new PrizeSample((int)Goods.TYPE.COIN, 0, moneyCost * baseCosts[i]), new PrizeSample((int)Goods.TYPE.PROP, diamondCost, baseCosts[i]) };
 
         temp = strArray[index++].Split('#');
         count = temp.Length;

@@ -36,7 +36,7 @@ public class DreamlandShopWindow : WindowBase {
         }
         // Tab 0 shows the first currency and any other value the second, so the icon follows
         // shopType as set by the tab handler.
-        PrizeSample currency = new PrizeSample(3, (shopType == CONST_SHOP_1 ? (DreamlandConfigManager.Instance.huanjingbiSid) : DreamlandConfigManager.Instance.yuanShenJuanSid), 1);
+        PrizeSample currency = new PrizeSample((int)Goods.TYPE.PROP, (shopType == CONST_SHOP_1 ? (DreamlandConfigManager.Instance.huanjingbiSid) : DreamlandConfigManager.Instance.yuanShenJuanSid), 1);
         view.clean();
         view.init(currency);
         num.text = "x" +StorageManagerment.Instance.getPropNum(currency.pSid).ToString();

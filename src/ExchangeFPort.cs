@@ -31,7 +31,7 @@ public class ExchangeFPort : BaseFPort
             ExchangeSample sample = new Exchange(sid).getExchangeSample();
             PrizeSample cost = sample.conditions[0][0];
             StorageManagerment.Instance.addProp(cost.pSid, -cost.num * num);
-            if (sample.type == 3)
+            if (sample.type == (int)Goods.TYPE.PROP)
             {
                 StorageManagerment.Instance.addProp(sample.exchangeSid, sample.num * num);
             }

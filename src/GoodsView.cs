@@ -36,7 +36,7 @@ public class GoodsView : MonoBase
     {
         init(prize);
         lblCount.gameObject.SetActive(false);
-        int held = prize.type == 1 ? UserManager.Instance.self.getMoney() : StorageManagerment.Instance.getPropNum(prize.pSid);
+        int held = prize.type == (int)Goods.TYPE.COIN ? UserManager.Instance.self.getMoney() : StorageManagerment.Instance.getPropNum(prize.pSid);
         leftLabel.text = showHeld ? held + "/" + prize.num : prize.num.ToString();
     }
 
